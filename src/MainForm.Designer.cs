@@ -1,0 +1,7 @@
+namespace ACtool
+{
+    partial class MainForm
+    {
+    }
+
+}
