@@ -13,8 +13,6 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using HotelSystemORM.Unitl;
 using System.Diagnostics;
-using www.servertimenow.com;
-using MarkovBlueLabs.HyperRibbon;
 using ListViewHelper;
 using ACtool.Unitl;
 
@@ -683,7 +681,8 @@ namespace ACtool
             }
             Language_switching(strLanguage);
 
-            this.Hide();
+            // No Hide() here: the window is not mapped until Load returns, and under Mono a Hide()
+            // here makes the Show() below wait forever for the window to map.
 
             timer_config.Enabled = true;
             //用于 未设置后密码清空

@@ -7,8 +7,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Media;
 using System.Windows.Forms.DataVisualization.Charting;
-using HotelSystemORM.BaseObject;
-using HotelSystemORM.BaseFactory;
 using HotelSystemORM.Unitl;
 
 namespace ACtool
@@ -118,12 +116,12 @@ namespace ACtool
         {
             if (!processing_network.LocalConnectionStatus())
             {
-                this.open_PromptBox("", "Local Connection Status : \r\n\r\n Connection disconnection{本地网络不通，请检查网卡是否连接。".Split('{')[Languages_type], "", "", 0);
+                open_PromptBox("", "Local Connection Status : \r\n\r\n Connection disconnection{本地网络不通，请检查网卡是否连接。".Split('{')[Languages_type], "", "", 0);
                 return;
             }
             if (!processing_network.Ping("account.aliyun.com"))
             {
-                this.open_PromptBox("", "The server connection failed, please check the network.{服务器连接失败，请检查网络。".Split('{')[Languages_type], "", "", 0);
+                open_PromptBox("", "The server connection failed, please check the network.{服务器连接失败，请检查网络。".Split('{')[Languages_type], "", "", 0);
                 return;
             }
             DownloadingTool s = new DownloadingTool();
@@ -136,12 +134,12 @@ namespace ACtool
         {
             if (!processing_network.LocalConnectionStatus())
             {
-                this.open_PromptBox("", "Local Connection Status : \r\n\r\n Connection disconnection{本地网络不通，请检查网卡是否连接。".Split('{')[Languages_type], "", "", 0);
+                open_PromptBox("", "Local Connection Status : \r\n\r\n Connection disconnection{本地网络不通，请检查网卡是否连接。".Split('{')[Languages_type], "", "", 0);
                 return;
             }
             if (!processing_network.Ping("account.aliyun.com"))
             {
-                this.open_PromptBox("", "The server connection failed, please check the network.{服务器连接失败，请检查网络。".Split('{')[Languages_type], "", "", 0);
+                open_PromptBox("", "The server connection failed, please check the network.{服务器连接失败，请检查网络。".Split('{')[Languages_type], "", "", 0);
                 return;
             }
             DownloadingTool s = new DownloadingTool();
@@ -442,7 +440,7 @@ namespace ACtool
 
         public void Exit_System()
         {
-            if (this.open_PromptBox("", "Do you want to quit the system?{您要退出系统吗？".Split('{')[Languages_type],"","",1) == 1)
+            if (open_PromptBox("", "Do you want to quit the system?{您要退出系统吗？".Split('{')[Languages_type],"","",1) == 1)
             {
                 Process[] processList = Process.GetProcesses();
                 foreach (Process p in processList)
@@ -468,7 +466,7 @@ namespace ACtool
             string password_Input;
             while (true)
             {
-                if (this.open_InputBox(out password_Input, "", "", "The software has been locked, please enter the password to unlock the management.{软件已锁定，请输入密码解锁。".Split('{')[Languages_type], "", "") == 1)
+                if (open_InputBox(out password_Input, "", "", "The software has been locked, please enter the password to unlock the management.{软件已锁定，请输入密码解锁。".Split('{')[Languages_type], "", "") == 1)
                 {
                     if (password_Input == password)
                     {
@@ -481,7 +479,7 @@ namespace ACtool
         private void tool_Password_Click(object sender, EventArgs e)
         {
             string password_Input;
-            if (this.open_InputBox(out password_Input, "", "", "Please enter the management password{请输入管理密码".Split('{')[Languages_type], "", "") == 1)
+            if (open_InputBox(out password_Input, "", "", "Please enter the management password{请输入管理密码".Split('{')[Languages_type], "", "") == 1)
             {
                 if (password_Input == "usernameadmin")
                 {
@@ -492,11 +490,11 @@ namespace ACtool
                 {
                     if (password_Input == password)
                     {
-                        if (this.open_InputBox(out password_Input, "", "", "Please enter a new management password{请输入新的管理密码".Split('{')[Languages_type], "", "") == 1)
+                        if (open_InputBox(out password_Input, "", "", "Please enter a new management password{请输入新的管理密码".Split('{')[Languages_type], "", "") == 1)
                         {
                             if (password_Input != "")
                             {
-                                if (this.open_PromptBox("", "Make sure that the password is set to:{确认密码设置为".Split('{')[Languages_type] + "\r\n\r\n" + password_Input,"","",1) == 1)
+                                if (open_PromptBox("", "Make sure that the password is set to:{确认密码设置为".Split('{')[Languages_type] + "\r\n\r\n" + password_Input,"","",1) == 1)
                                 {
                                     password = password_Input;
                                     IniFiles ini = new IniFiles(config_file);
@@ -507,7 +505,7 @@ namespace ACtool
                     }
                     else
                     {
-                        this.open_PromptBox("", "Admin password input error{管理密码输入错误".Split('{')[Languages_type], "", "", 0);
+                        open_PromptBox("", "Admin password input error{管理密码输入错误".Split('{')[Languages_type], "", "", 0);
                     }
                 }
             }
@@ -534,7 +532,7 @@ namespace ACtool
             listBox_group.Visible = true;
             int repeat = 0;
             string group_node_text;
-            if (this.open_InputBox(out group_node_text, "", "", "Please enter the name of the management group{请输入管理组名称".Split('{')[Languages_type], "", "") == 1)
+            if (open_InputBox(out group_node_text, "", "", "Please enter the name of the management group{请输入管理组名称".Split('{')[Languages_type], "", "") == 1)
             {
                 if (group_node_text != "")
                 {
@@ -555,7 +553,7 @@ namespace ACtool
                     }
                     else
                     {
-                        this.open_PromptBox("", "The management group already exists, please reenter it.{管理组已存在，请重新输入。".Split('{')[Languages_type], "", "", 0);
+                        open_PromptBox("", "The management group already exists, please reenter it.{管理组已存在，请重新输入。".Split('{')[Languages_type], "", "", 0);
                     }
                 }
             }
@@ -575,11 +573,11 @@ namespace ACtool
             {
                 string input_string = "";
                 string input_title = "Please enter the current group web management password:{请输入当前管理组密码".Split('{')[Languages_type];
-                if (this.open_InputBox(out input_string, "", "", input_title, "", "") == 1)
+                if (open_InputBox(out input_string, "", "", input_title, "", "") == 1)
                 {
                     if (input_string != group_pass_value)
                     {
-                        this.open_PromptBox("", "Password input error{密码输入错误".Split('{')[Languages_type], "", "", 0);
+                        open_PromptBox("", "Password input error{密码输入错误".Split('{')[Languages_type], "", "", 0);
                         return;
                     }
                 }
@@ -588,7 +586,7 @@ namespace ACtool
                     return;
                 }
             }
-            if (this.open_PromptBox("", "Determine to delete the current group{确定删除当前组".Split('{')[Languages_type] + " ["+ listBox_group.Text + "]?\r\n" + "Once deleted, the data will not be recovered, and the device within the group will be assigned to a group state, will not automatically send to configure the device.{一旦删除，数据将无法恢复，并且组内的设备为无组状态，将不会自动发送配置到设备。".Split('{')[Languages_type]+"\r\n\r\n","","",1) == 1)
+            if (open_PromptBox("", "Determine to delete the current group{确定删除当前组".Split('{')[Languages_type] + " ["+ listBox_group.Text + "]?\r\n" + "Once deleted, the data will not be recovered, and the device within the group will be assigned to a group state, will not automatically send to configure the device.{一旦删除，数据将无法恢复，并且组内的设备为无组状态，将不会自动发送配置到设备。".Split('{')[Languages_type]+"\r\n\r\n","","",1) == 1)
             {
                 for (int i = 0; i < listView_DeviceList.Items.Count; i++)
                 {
@@ -618,11 +616,11 @@ namespace ACtool
             if (group_pass_value != "")
             {
                 string input_title = "Please enter the current group web management password:{请输入当前管理组密码".Split('{')[Languages_type];
-                if (this.open_InputBox(out input_string, "", "", input_title, "", "") == 1)
+                if (open_InputBox(out input_string, "", "", input_title, "", "") == 1)
                 {
                     if (input_string != group_pass_value)
                     {
-                        this.open_PromptBox("", "Password input error{密码输入错误".Split('{')[Languages_type], "", "", 0);
+                        open_PromptBox("", "Password input error{密码输入错误".Split('{')[Languages_type], "", "", 0);
                         return;
                     }
                 }
@@ -632,7 +630,7 @@ namespace ACtool
                 }
             }
             int repeat = 0;
-            if (this.open_InputBox(out input_string, listBox_group.Text, "", "Please enter the name of the management group to be modified{请输入要修改的管理组的名称。".Split('{')[Languages_type], "", "") == 1)
+            if (open_InputBox(out input_string, listBox_group.Text, "", "Please enter the name of the management group to be modified{请输入要修改的管理组的名称。".Split('{')[Languages_type], "", "") == 1)
             {
                 if (input_string != "" && input_string != listBox_group.Text)
                 {
@@ -665,7 +663,7 @@ namespace ACtool
                     }
                     else
                     {
-                        this.open_PromptBox("", "The management group already exists, please reenter it.{管理组已存在，请重新输入。".Split('{')[Languages_type], "", "", 0);
+                        open_PromptBox("", "The management group already exists, please reenter it.{管理组已存在，请重新输入。".Split('{')[Languages_type], "", "", 0);
                     }
                 }
             }
@@ -683,11 +681,11 @@ namespace ACtool
             if (group_pass_value != "")
             {
                 string input_title = "Please enter the current group web management password:{请输入管理组密码".Split('{')[Languages_type];
-                if (this.open_InputBox(out input_string, "", "", input_title, "", "") == 1)
+                if (open_InputBox(out input_string, "", "", input_title, "", "") == 1)
                 {
                     if (input_string != group_pass_value)
                     {
-                        this.open_PromptBox("", "Password input error{密码输入错误".Split('{')[Languages_type], "", "", 0);
+                        open_PromptBox("", "Password input error{密码输入错误".Split('{')[Languages_type], "", "", 0);
                         return;
                     }
                 }

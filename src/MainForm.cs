@@ -165,6 +165,41 @@ namespace ACtool
         private Socket socketwatch_ping = null;                                    //定义一个负责通信的Socket
         private System.ComponentModel.IContainer components = null;
 
+        public static int Languages_type = 0;                                      //语言 0 英文 1 中文
+        public static int Window_display = 0;                                      //1 显示信息框并记录命令
+        public string comm_line = "";                                              //外部命令参数
+        public string IPLIST_ssh = "";                                             //待读取的IP列表，","结尾
+        public int IPLIST_conut = 0;
+        public string scan_IPLIST = "";                                            //本次扫描到的IP，"|"结尾
+        public static int[] server_port_list = new int[5];                         //五个监听端口
+        public int down_configure_status = 0;
+        public int timer_config_num = 0;
+        public int timer_TimingScan_MaxTimes = 0;
+        public int timer_TimingScan_CurrentTimes = 0;
+        public int timer_TimingScan_total = 0;
+        public int timer_TimingScan_num = 0;
+        public int runtime_num = 0;
+        public int Support_network_scan = 0;                                       //0 启用网段扫描
+        public string Cloud_text = "on";                                           //定时开关下一次的动作
+        public static string open_RT_snlist = "";                                  //已打开实时负载窗口的SN，","结尾
+        public static string username = "";
+        public static string password = "";
+        public static string ManagingIP = "";
+        public static string strLanguage = "";
+        public static string Firmware_version = "";
+        public static string FirmwareMinimumVersion = "B1711D02";                  //最低固件版本
+        public static string Special_character = "|*\\\"'";                         //SSID和密码不可用的字符
+        public static string strToolVol = "QuaneLor";                              //品牌
+        public static string strVol = "V1.0.0";                                    //工具版本
+        public static string toolDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        public static string config_file = toolDir + "ACtool.ini";
+        public static string config_Dir = toolDir + "config" + Path.DirectorySeparatorChar;
+        public static string config_group = config_Dir + "group.ini";
+        public static string config_sn = config_Dir + "sn.ini";
+        public static string sn_list = config_Dir + "sn_list.ini";
+        public static string group_config = toolDir + "group_config.ini";
+        public static string sn_config = toolDir + "sn_config.ini";
+
 
         public MainForm()
         {
