@@ -86,17 +86,20 @@ namespace ACtool
                     data_list = strMsg.Replace(",,,,", "*").Split('*');
                     foreach (string temp in data_list)
                     {
-                        if (temp != "") comIP_data(temp);      //插入到ListView对应的行
+                        if (temp != "") Invoke((MethodInvoker)(() => comIP_data(temp)));      //插入到ListView对应的行
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    //退出接收线程  
-                    if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
-                    if (Window_display == 1) textBox_comLine.AppendText("com: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
-                    //关闭套接字
-                    socketclient.Close();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        //退出接收线程  
+                        if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
+                        if (Window_display == 1) textBox_comLine.AppendText("com: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
+                        //关闭套接字
+                        socketclient.Close();
+                    });
                     break;
                 }
             }
@@ -320,17 +323,20 @@ namespace ACtool
                     data_list = strMsg.Replace(",,,,", "*").Split('*');
                     foreach (string temp in data_list)
                     {
-                        if (temp != "") sftpIP_data(temp);      //插入到ListView对应的行
+                        if (temp != "") Invoke((MethodInvoker)(() => sftpIP_data(temp)));      //插入到ListView对应的行
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    //退出接收线程  
-                    if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
-                    if (Window_display == 1) textBox_comLine.AppendText("sftp: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
-                    //关闭套接字
-                    socketclient.Close();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        //退出接收线程  
+                        if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
+                        if (Window_display == 1) textBox_comLine.AppendText("sftp: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
+                        //关闭套接字
+                        socketclient.Close();
+                    });
                     break;
                 }
             }
@@ -509,17 +515,20 @@ namespace ACtool
                     data_list = strMsg.Replace(",,,,", "*").Split('*');
                     foreach (string temp in data_list)
                     {
-                        if (temp != "") pingIP_data(temp);      //插入到ListView对应的行
+                        if (temp != "") Invoke((MethodInvoker)(() => pingIP_data(temp)));      //插入到ListView对应的行
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    //退出接收线程  
-                    if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
-                    if (Window_display == 1) textBox_comLine.AppendText("ping: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
-                    //关闭套接字
-                    socketclient.Close();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        //退出接收线程  
+                        if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
+                        if (Window_display == 1) textBox_comLine.AppendText("ping: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
+                        //关闭套接字
+                        socketclient.Close();
+                    });
                     break;
                 }
             }

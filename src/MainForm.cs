@@ -354,38 +354,41 @@ namespace ACtool
                     {
                         if (item != "")
                         {
-                            scanIP_data(item);
+                            Invoke((MethodInvoker)(() => scanIP_data(item)));
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    if (Window_display == 1)
+                    Invoke((MethodInvoker)delegate
                     {
-                        textBox_comLine.AppendText(ex.Message + "\r\n");
-                        //Exception: 远程主机强迫关闭了一个现有的连接。  脚本远程退出会出现这种现象...
-                        textBox_comLine.AppendText("scanIP: 客户端: " + socketServerLine.RemoteEndPoint + ", 时间:" + ACtool.processing_text.GetCurrentTime() + "  已经中断连接\r\n");
-                    }
-                    // The catch is the normal end of a scan: when the helper drops the connection,
-                    // the status is updated and leftover IPs are flushed.
-                    Status_title.Text = "Scan complete, read device data in...{扫描完成，读取设备数据…".Split('{')[Languages_type];
-                    socketServerLine.Close();
-                    //立即读取数据------------------------
-                    if (IPLIST_ssh != "" && IPLIST_conut > 0)
-                    {
-                        // Argument layout: comma-terminated IP list, fixed token, listener port,
-                        // mode digit and command word.
-                        comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1].ToString() + " 2 getip";
                         if (Window_display == 1)
                         {
-                            textBox_comLine.AppendText("read sacnIP Online: " + comm_line + "\r\n");
+                            textBox_comLine.AppendText(ex.Message + "\r\n");
+                            //Exception: 远程主机强迫关闭了一个现有的连接。  脚本远程退出会出现这种现象...
+                            textBox_comLine.AppendText("scanIP: 客户端: " + socketServerLine.RemoteEndPoint + ", 时间:" + ACtool.processing_text.GetCurrentTime() + "  已经中断连接\r\n");
                         }
-                        StartProcess_Hidden("ACsshcom.exe", "", comm_line);
-                        IPLIST_ssh = "";
-                        IPLIST_conut = 0;
-                    }
-                    // The scan button is enabled again only here, when a scan connection ends.
-                    tool_Scanning.Enabled = true;
+                        // The catch is the normal end of a scan: when the helper drops the connection,
+                        // the status is updated and leftover IPs are flushed.
+                        Status_title.Text = "Scan complete, read device data in...{扫描完成，读取设备数据…".Split('{')[Languages_type];
+                        socketServerLine.Close();
+                        //立即读取数据------------------------
+                        if (IPLIST_ssh != "" && IPLIST_conut > 0)
+                        {
+                            // Argument layout: comma-terminated IP list, fixed token, listener port,
+                            // mode digit and command word.
+                            comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1].ToString() + " 2 getip";
+                            if (Window_display == 1)
+                            {
+                                textBox_comLine.AppendText("read sacnIP Online: " + comm_line + "\r\n");
+                            }
+                            StartProcess_Hidden("ACsshcom.exe", "", comm_line);
+                            IPLIST_ssh = "";
+                            IPLIST_conut = 0;
+                        }
+                        // The scan button is enabled again only here, when a scan connection ends.
+                        tool_Scanning.Enabled = true;
+                    });
                     return;
                 }
             }
@@ -552,21 +555,24 @@ namespace ACtool
                     {
                         if (item != "")
                         {
-                            getIP_data(item);
+                            Invoke((MethodInvoker)(() => getIP_data(item)));
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    if (Window_display == 1)
+                    Invoke((MethodInvoker)delegate
                     {
-                        textBox_comLine.AppendText(ex.Message + "\r\n");
-                        textBox_comLine.AppendText("getIP: 客户端" + socketServerCmdline.RemoteEndPoint + "已经中断连接 时间: " + ACtool.processing_text.GetCurrentTime() + "\r\n");
-                    }
-                    // The status switches to complete when the helper closes its connection, not
-                    // when a record arrives.
-                    Status_title.Text = "Device data read completion{设备数据读取完成".Split('{')[Languages_type];
-                    socketServerCmdline.Close();
+                        if (Window_display == 1)
+                        {
+                            textBox_comLine.AppendText(ex.Message + "\r\n");
+                            textBox_comLine.AppendText("getIP: 客户端" + socketServerCmdline.RemoteEndPoint + "已经中断连接 时间: " + ACtool.processing_text.GetCurrentTime() + "\r\n");
+                        }
+                        // The status switches to complete when the helper closes its connection, not
+                        // when a record arrives.
+                        Status_title.Text = "Device data read completion{设备数据读取完成".Split('{')[Languages_type];
+                        socketServerCmdline.Close();
+                    });
                     return;
                 }
             }

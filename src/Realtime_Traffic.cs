@@ -98,7 +98,10 @@ namespace ACtool
                 }
                 catch (Exception ex)
                 {
-                    textBox_RXTX_data.AppendText(ex.Message + " \t\n");
+                    if (!IsDisposed) Invoke((MethodInvoker)delegate
+                    {
+                        textBox_RXTX_data.AppendText(ex.Message + " \t\n");
+                    });
                     return;
                 }
 
@@ -113,7 +116,7 @@ namespace ACtool
                 connection.Send(arrsendmsg);
                 //将ip和端口保存在 便于标示
                 RemoteEndPoint_RXTX = connection.RemoteEndPoint.ToString();
-                textBox_RXTX_data.AppendText("成功与" + RemoteEndPoint_RXTX + "客户端建立连接！   \t\n");
+                Invoke((MethodInvoker)(() => textBox_RXTX_data.AppendText("成功与" + RemoteEndPoint_RXTX + "客户端建立连接！   \t\n")));
 
                 dic_RXTX.Add(RemoteEndPoint_RXTX, connection);
 
@@ -152,7 +155,7 @@ namespace ACtool
                         if (t != "")
                         {
                            
-                            RXTX_data(t);
+                            Invoke((MethodInvoker)(() => RXTX_data(t)));
 
                         }
                     }
@@ -160,7 +163,10 @@ namespace ACtool
                 }
                 catch (Exception ex)
                 {
-                    textBox_RXTX_data.AppendText(ex.Message + "\r\n");
+                    if (!IsDisposed) Invoke((MethodInvoker)delegate
+                    {
+                        textBox_RXTX_data.AppendText(ex.Message + "\r\n");
+                    });
                     socketclient.Close();
                     return;
                 }

@@ -107,8 +107,8 @@ namespace ACtool {
                 string[] filenames = dialog.FileNames;
                 string filename = "";
                 foreach (string sfilename in filenames) {
-                    // Keeps only the part after the last backslash, the bare file name.
-                    filename = sfilename.Substring(sfilename.LastIndexOf("\\") + 1, sfilename.Length - sfilename.LastIndexOf("\\") - 1);
+                    // Keeps only the part after the last backslash or slash, the bare file name.
+                    filename = sfilename.Substring(sfilename.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     if (filename.Substring(0, 9) == textBox_model.Text) {
                         // This is a string comparison, not a numeric one. Versions order correctly
                         // only when they share the same fixed width, e.g. "10" sorts before "9"
