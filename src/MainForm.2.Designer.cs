@@ -439,7 +439,7 @@ namespace ACtool
             // 
             // toolStripComboBox_IP
             // 
-            this.toolStripComboBox_IP.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.toolStripComboBox_IP.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.toolStripComboBox_IP.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.toolStripComboBox_IP.Name = "toolStripComboBox_IP";
             this.toolStripComboBox_IP.Size = new System.Drawing.Size(121, 39);
