@@ -217,6 +217,46 @@ namespace ACtool.Tests
             }
         }
 
+        // J11: an image picked in the Upgrade dialog from another folder is checked against the
+        // device model, copied into the tool folder with its .md5 and sent.
+        [Fact]
+        public void Manual_update_takes_an_image_from_another_folder()
+        {
+            OpenAndRead();
+            string image = "w312-v1r3-B1806A02-upgrade.img";
+            string folder = Path.Combine(dir, "images");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, image), "firmware");
+            System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
+            File.WriteAllText(Path.Combine(folder, image + ".md5"), BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes("firmware"))).Replace("-", "").ToLower() + "  " + image);
+            string picked = null;
+            try
+            {
+                Select(2);
+                Ui.Answer((Action<Form>)(upgrade =>
+                {
+                    Ui.Answer((Action<Form>)(files =>
+                    {
+                        files.Controls.OfType<ComboBox>().ElementAt(1).Text = Path.Combine(folder, image);
+                        files.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }), "");
+                    ((Button)Ui.Find(upgrade, "button_select")).PerformClick();
+                    picked = Ui.Find(upgrade, "textBox_imagefile").Text + " " + Ui.Find(upgrade, "textBox_md5file").Text;
+                    Ui.Answer("");
+                    ((Button)Ui.Find(upgrade, "button_update")).PerformClick();
+                }));
+                Ui.Click(form, "tool_Upgrade_Click");
+                Assert.Equal(image + " " + image + ".md5", picked);
+                Assert.True(WaitCell(2, 2, "Device restart"));
+                Assert.Equal("B1806A02", Device("127.0.0.4", "version"));
+            }
+            finally
+            {
+                File.Delete(MainForm.toolDir + image);
+                File.Delete(MainForm.toolDir + image + ".md5");
+            }
+        }
+
         // J31: the log lands in the tool folder, without SSH noise while the option is checked.
         [Fact]
         public void Extract_logs_fetches_the_log_without_SSH_noise()
