@@ -92,9 +92,9 @@ namespace ACtool
                 }
                 catch (Exception ex)
                 {
+                    //退出接收线程  
                     Invoke((MethodInvoker)delegate
                     {
-                        //退出接收线程  
                         if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
                         if (Window_display == 1) textBox_comLine.AppendText("com: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
                         //关闭套接字
@@ -329,9 +329,9 @@ namespace ACtool
                 }
                 catch (Exception ex)
                 {
+                    //退出接收线程  
                     Invoke((MethodInvoker)delegate
                     {
-                        //退出接收线程  
                         if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
                         if (Window_display == 1) textBox_comLine.AppendText("sftp: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
                         //关闭套接字
@@ -521,9 +521,9 @@ namespace ACtool
                 }
                 catch (Exception ex)
                 {
+                    //退出接收线程  
                     Invoke((MethodInvoker)delegate
                     {
-                        //退出接收线程  
                         if (Window_display == 1) textBox_comLine.AppendText(ex.Message + "\r\n");
                         if (Window_display == 1) textBox_comLine.AppendText("ping: 客户端" + socketclient.RemoteEndPoint + "已经中断连接 时间: " + processing_text.GetCurrentTime() + "\r\n");
                         //关闭套接字
