@@ -153,12 +153,17 @@ namespace ACtool.Tests
 
             Ui.Answer("admin", (Action<Form>)(dialog =>
             {
+                Ui.Find(dialog, "textBox_ssid").Text = "office|2";
+                ((Button)Ui.Find(dialog, "button_Confirm")).PerformClick();
+            }), "", (Action<Form>)(dialog =>
+            {
                 Ui.Find(dialog, "textBox_ssid").Text = "office 2&3";
                 Ui.Find(dialog, "textBox_wifipassword").Text = "newpass99";
                 ((ComboBox)Ui.Find(dialog, "comboBox_Encryption")).SelectedIndex = 2;
                 ((Button)Ui.Find(dialog, "button_Confirm")).PerformClick();
             }), "");
             Ui.Click(form, "wiFiConfigureToolStripMenuItem_Click");
+            Assert.StartsWith("CustomPromptBox: Please enter the name of the SSID", Ui.Seen[2]);
             Assert.True(WaitCell(2, 11, "office 2&3"));
             Assert.Equal("psk2", Cell(2, 13));
             Assert.Equal("newpass99", Device("127.0.0.4", "wifipassword"));
