@@ -228,7 +228,7 @@ namespace ACtool
             try
             {
                 Process process = new Process();
-                ProcessStartInfo processStartInfo = new ProcessStartInfo(filepath, argslist);
+                ProcessStartInfo processStartInfo = new ProcessStartInfo(Path.GetFullPath(filepath), argslist);
                 processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;                      //隐藏窗口
                 processStartInfo.WorkingDirectory = workdirectory;                            //设置工作目录
                 process.StartInfo = processStartInfo;                                         //启动新的进程

@@ -70,18 +70,26 @@ namespace ACtool.Tests
             Assert.Equal("On", Cell(2, 1));
         }
 
-        // J4: the scan lists the devices that are on and reads them; a second scan drops the
-        // duplicate row that a device's old address left.
+        // J4: the scan lists the devices that are on and reads them, also with the information
+        // box shown (J45), which logs the helpers' records; a second scan, with the box hidden,
+        // drops the duplicate row that a device's old address left.
         [Fact]
         public void Scan_lists_devices_that_are_on_and_drops_duplicates()
         {
             Write(MainForm.sn_list, "[W312E00001B001]", "IP=127.0.0.9");
             Open();
             Ui.Run(() => ((ToolStripComboBox)typeof(MainForm).GetField("toolStripComboBox_IP", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form)).Text = "127.0.0.1");
+            Ui.Click(form, "showInformationTextBoxToolStripMenuItem_Click");
             Ui.Click(form, "tool_Scanning_Click");
             Assert.True(Ui.WaitFor(() => form.listView_DeviceList.Items.Cast<ListViewItem>().Count(i => i.SubItems[3].Text != "") == 3));
             Assert.Equal("127.0.0.1", new IniFiles(MainForm.config_file).IniReadValue("setup", "LocalIP"));
             Assert.True(Ui.WaitFor(() => Label("Status_title") == "Device data read completion"));
+            string log = Ui.Get(() => form.textBox_comLine.Text);
+            Assert.Contains("    127.0.0.3|", log);
+            Assert.Contains("存放到列中", log);
+            Assert.Contains("getIP: ", log);
+            Assert.Contains("W312E00002B002", log);
+            Ui.Click(form, "showInformationTextBoxToolStripMenuItem_Click");
 
             Ui.Click(form, "tool_Scanning_Click");
             Assert.True(Ui.WaitFor(() => form.listView_DeviceList.Items.Count == 3 && form.listView_DeviceList.Items.Cast<ListViewItem>().All(i => i.SubItems[1].Text == "On")));
