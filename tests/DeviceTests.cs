@@ -389,7 +389,7 @@ namespace ACtool.Tests
         private string[] Traffic(int row, params string[] records)
         {
             Select(row);
-            Ui.Click(form, "realtimeTrafficToolStripMenuItem_Click");
+            Ui.HoldingPorts(() => Ui.Click(form, "realtimeTrafficToolStripMenuItem_Click"));
             Realtime_Traffic window = Ui.Get(() => Application.OpenForms.OfType<Realtime_Traffic>().Single());
             using (Socket helper = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
             {

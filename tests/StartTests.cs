@@ -26,11 +26,11 @@ namespace ACtool.Tests
             Write(MainForm.config_file, "[admin]", "password=secret");
             SaveDevices();
             Ui.Answer(StartAnswers("wrong", "", "secret"));
-            Ui.Run(() =>
+            Ui.HoldingPorts(() => Ui.Run(() =>
             {
                 form = new MainForm();
                 form.Show();
-            });
+            }));
 
             Assert.Equal(new[] { "Form_login: Please enter the management password", "CustomPromptBox: Admin password input error", "Form_login: Please enter the management password" }, Ui.Seen.Where(s => !s.Contains(".exe") && !s.Contains(".dll")).ToArray());
             Assert.True(Ui.Get(() => form.Visible));
@@ -40,9 +40,14 @@ namespace ACtool.Tests
             Assert.Equal(new[] { "Lobby", "大堂" }, Ui.Get(() => form.listBox_group.Items.Cast<string>().ToArray()));
             foreach (int port in MainForm.server_port_list)
             {
-                using (TcpClient client = new TcpClient("127.0.0.1", port))
+                // The greeting shows that the listener took the connection. The reset then ends
+                // its receive thread, as a helper's report does: after a graceful close (which
+                // TcpClient's Dispose makes), Receive would return 0 again and again.
+                using (Socket helper = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
                 {
-                    Assert.True(client.Connected);
+                    helper.Connect("127.0.0.1", port);
+                    Assert.True(helper.Receive(new byte[1024]) > 0);
+                    helper.LingerState = new LingerOption(true, 0);
                 }
             }
             Assert.Equal("English", new IniFiles(MainForm.config_file).IniReadValue("setup", "Languages"));

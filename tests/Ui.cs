@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -67,6 +69,36 @@ namespace ACtool.Tests
             if (error != null)
             {
                 throw new Exception("on the UI thread: " + error.Message, error);
+            }
+        }
+
+        /// <summary>
+        /// Runs steps that open a window which takes the first free ports of a fixed range
+        /// (the main window from 60000, a traffic window from 65000) while no test run in another
+        /// clone does the same: the window checks a port and binds it in two steps, so two runs
+        /// at once could both pick it. Listening on 127.0.0.1:59999 is the lock.
+        /// </summary>
+        public static void HoldingPorts(Action steps)
+        {
+            while (true)
+            {
+                Socket gate = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                try
+                {
+                    gate.Bind(new IPEndPoint(IPAddress.Loopback, 59999));
+                    gate.Listen(1);
+                }
+                catch (SocketException)
+                {
+                    gate.Close();
+                    Thread.Sleep(20);
+                    continue;
+                }
+                using (gate)
+                {
+                    steps();
+                    return;
+                }
             }
         }
 
@@ -240,11 +272,11 @@ namespace ACtool.Tests
         protected MainForm Open(string password = "")
         {
             Ui.Answer(StartAnswers(password));
-            Ui.Run(() =>
+            Ui.HoldingPorts(() => Ui.Run(() =>
             {
                 form = new MainForm();
                 form.Show();
-            });
+            }));
             return form;
         }
 
