@@ -250,8 +250,13 @@ namespace ACtool.Tests
                 {
                     Ui.Answer((Action<Form>)(files =>
                     {
-                        files.Controls.OfType<ComboBox>().ElementAt(1).Text = Path.Combine(folder, image);
-                        files.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                        // Opens the folder first: Mono's dialog may show a remembered folder that
+                        // is gone, and would refuse a file typed there with a message box.
+                        foreach (string typed in new[] { folder, image })
+                        {
+                            files.Controls.OfType<ComboBox>().ElementAt(1).Text = typed;
+                            files.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                        }
                     }), "");
                     ((Button)Ui.Find(upgrade, "button_select")).PerformClick();
                     picked = Ui.Find(upgrade, "textBox_imagefile").Text + " " + Ui.Find(upgrade, "textBox_md5file").Text;
