@@ -54,15 +54,25 @@ namespace ACtool
                 {
                     return;
                 }
-                IPAddress clientIP = (socketclient.RemoteEndPoint as IPEndPoint).Address;
-                int clientPort = (socketclient.RemoteEndPoint as IPEndPoint).Port;
-                string strMsg = "连接服务端成功！\r\n 时间: " + processing_text.GetCurrentTime() + " 本地IP:" + clientIP +
-                                "，本地端口" + clientPort.ToString();
+                try
+                {
+                    IPAddress clientIP = (socketclient.RemoteEndPoint as IPEndPoint).Address;
+                    int clientPort = (socketclient.RemoteEndPoint as IPEndPoint).Port;
+                    string strMsg = "连接服务端成功！\r\n 时间: " + processing_text.GetCurrentTime() + " 本地IP:" + clientIP +
+                                    "，本地端口" + clientPort.ToString();
 
-                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(strMsg);
-                socketclient.Send(buffer);
+                    byte[] buffer = System.Text.Encoding.UTF8.GetBytes(strMsg);
+                    socketclient.Send(buffer);
                 
-                IPEndPoint ss = socketclient.RemoteEndPoint as IPEndPoint;
+                    IPEndPoint ss = socketclient.RemoteEndPoint as IPEndPoint;
+                }
+                catch (SocketException)
+                {
+                    // A helper that reset its connection before the greeting ends only that
+                    // connection; the listener goes on.
+                    socketclient.Close();
+                    continue;
+                }
                 ParameterizedThreadStart pts = new ParameterizedThreadStart(recv_com);
                 Thread thr = new Thread(pts);
                 thr.IsBackground = true;
@@ -80,6 +90,9 @@ namespace ACtool
                 try
                 {
                     int length = socketclient.Receive(buffer);
+                    // A helper that closes its connection gracefully has ended its report, as one
+                    // that resets it has: the catch below ends the connection.
+                    if (length == 0) throw new EndOfStreamException();
                     string strMsg = System.Text.Encoding.UTF8.GetString(buffer, 0, length);
 
                     string[] data_list = new string[2];                 //批量解析数据
@@ -125,7 +138,7 @@ namespace ACtool
                         string[] str_array = new string[2];
                         if (data_document.Length >= 4) errorMessage = data_document[3];
 
-                        ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0],true,0);
+                        ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0, false);
                         if (listviewItem != null)
                         {
                             if (textSuccessOrFail == "Fail" ) listviewItem.SubItems[2].Text = errorMessage;
@@ -291,14 +304,24 @@ namespace ACtool
                 {
                     return;
                 }
-                IPAddress clientIP = (socketclient.RemoteEndPoint as IPEndPoint).Address;
-                int clientPort = (socketclient.RemoteEndPoint as IPEndPoint).Port;
-                string strMsg = "连接服务端成功！\r\n 时间: " + processing_text.GetCurrentTime() + "本地IP:" + clientIP +
-                                "，本地端口" + clientPort.ToString();
+                try
+                {
+                    IPAddress clientIP = (socketclient.RemoteEndPoint as IPEndPoint).Address;
+                    int clientPort = (socketclient.RemoteEndPoint as IPEndPoint).Port;
+                    string strMsg = "连接服务端成功！\r\n 时间: " + processing_text.GetCurrentTime() + "本地IP:" + clientIP +
+                                    "，本地端口" + clientPort.ToString();
 
-                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(strMsg);
-                socketclient.Send(buffer);
-                IPEndPoint ss = socketclient.RemoteEndPoint as IPEndPoint;
+                    byte[] buffer = System.Text.Encoding.UTF8.GetBytes(strMsg);
+                    socketclient.Send(buffer);
+                    IPEndPoint ss = socketclient.RemoteEndPoint as IPEndPoint;
+                }
+                catch (SocketException)
+                {
+                    // A helper that reset its connection before the greeting ends only that
+                    // connection; the listener goes on.
+                    socketclient.Close();
+                    continue;
+                }
 
                 ParameterizedThreadStart pts = new ParameterizedThreadStart(recv_sftp);
                 Thread thr = new Thread(pts);
@@ -317,6 +340,9 @@ namespace ACtool
                 try
                 {
                     int length = socketclient.Receive(buffer);
+                    // A helper that closes its connection gracefully has ended its report, as one
+                    // that resets it has: the catch below ends the connection.
+                    if (length == 0) throw new EndOfStreamException();
                     string strMsg = System.Text.Encoding.UTF8.GetString(buffer, 0, length);
 
                     string[] data_list = new string[2];                 //批量解析数据
@@ -366,7 +392,7 @@ namespace ACtool
                         //Read_log: 提取本地log
                         if (textForm_Number == "Read_log_SFTP")
                         {
-                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0);
+                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0, false);
                             if (listviewItem != null)
                             {
                                 listView_DeviceList.TopItem = listviewItem;
@@ -417,7 +443,7 @@ namespace ACtool
                         //Firmware version update:  批量固件更新及MD5校验
                         if (textForm_Number == "Batch_Update_Firmware_SFTP_md5" || textForm_Number == "Batch_Update_Firmware_SFTP")
                         {
-                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0);
+                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0, false);
                             if (listviewItem != null)
                             {
                                 listView_DeviceList.TopItem = listviewItem;
@@ -483,14 +509,24 @@ namespace ACtool
                 {
                     return;
                 }
-                IPAddress clientIP = (socketclient.RemoteEndPoint as IPEndPoint).Address;
-                int clientPort = (socketclient.RemoteEndPoint as IPEndPoint).Port;
-                string strMsg = "连接服务端成功！\r\n 时间: " + processing_text.GetCurrentTime() + "本地IP:" + clientIP +
-                                "，本地端口" + clientPort.ToString();
+                try
+                {
+                    IPAddress clientIP = (socketclient.RemoteEndPoint as IPEndPoint).Address;
+                    int clientPort = (socketclient.RemoteEndPoint as IPEndPoint).Port;
+                    string strMsg = "连接服务端成功！\r\n 时间: " + processing_text.GetCurrentTime() + "本地IP:" + clientIP +
+                                    "，本地端口" + clientPort.ToString();
 
-                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(strMsg);
-                socketclient.Send(buffer);
-                IPEndPoint ss = socketclient.RemoteEndPoint as IPEndPoint;
+                    byte[] buffer = System.Text.Encoding.UTF8.GetBytes(strMsg);
+                    socketclient.Send(buffer);
+                    IPEndPoint ss = socketclient.RemoteEndPoint as IPEndPoint;
+                }
+                catch (SocketException)
+                {
+                    // A helper that reset its connection before the greeting ends only that
+                    // connection; the listener goes on.
+                    socketclient.Close();
+                    continue;
+                }
 
                 ParameterizedThreadStart pts = new ParameterizedThreadStart(recv_ping);
                 Thread thr = new Thread(pts);
@@ -509,6 +545,9 @@ namespace ACtool
                 try
                 {
                     int length = socketclient.Receive(buffer);
+                    // A helper that closes its connection gracefully has ended its report, as one
+                    // that resets it has: the catch below ends the connection.
+                    if (length == 0) throw new EndOfStreamException();
                     string strMsg = System.Text.Encoding.UTF8.GetString(buffer, 0, length);
 
                     string[] data_list = new string[2];                 //批量解析数据
@@ -554,7 +593,7 @@ namespace ACtool
                         //Network Connection   连通性检查
                         if (textForm_Number == "0")
                         {
-                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0);
+                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0, false);
                             if (listviewItem != null)
                             {
                                 listView_DeviceList.TopItem = listviewItem;
@@ -576,7 +615,7 @@ namespace ACtool
                         //Device restart            重启中
                         if (textForm_Number == "2")
                         {
-                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0);
+                            ListViewItem listviewItem = listView_DeviceList.FindItemWithText(data_document[0], true, 0, false);
                             if (listviewItem != null)
                             {
                                 listView_DeviceList.TopItem = listviewItem;

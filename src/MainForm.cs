@@ -317,13 +317,23 @@ namespace ACtool
                 {
                     return;
                 }
-                System.Net.IPAddress CurLocalIP = ((IPEndPoint)socketScanip.RemoteEndPoint).Address;
-                int CurLocalPort = ((IPEndPoint)socketScanip.RemoteEndPoint).Port;
-                string strcmdbacktrace = "连接服务端成功！\r\n 时间: " + ACtool.processing_text.GetCurrentTime() + " 本地IP:" + CurLocalIP + "，本地端口:" + CurLocalPort.ToString();
-                byte[] arrcmdbacktrace = System.Text.Encoding.UTF8.GetBytes(strcmdbacktrace);
-                // Every client gets this greeting before its receive thread starts.
-                socketScanip.Send(arrcmdbacktrace);
-                IPEndPoint RemoteEndPoint = (IPEndPoint)(socketScanip.RemoteEndPoint);
+                try
+                {
+                    System.Net.IPAddress CurLocalIP = ((IPEndPoint)socketScanip.RemoteEndPoint).Address;
+                    int CurLocalPort = ((IPEndPoint)socketScanip.RemoteEndPoint).Port;
+                    string strcmdbacktrace = "连接服务端成功！\r\n 时间: " + ACtool.processing_text.GetCurrentTime() + " 本地IP:" + CurLocalIP + "，本地端口:" + CurLocalPort.ToString();
+                    byte[] arrcmdbacktrace = System.Text.Encoding.UTF8.GetBytes(strcmdbacktrace);
+                    // Every client gets this greeting before its receive thread starts.
+                    socketScanip.Send(arrcmdbacktrace);
+                    IPEndPoint RemoteEndPoint = (IPEndPoint)(socketScanip.RemoteEndPoint);
+                }
+                catch (SocketException)
+                {
+                    // A helper that reset its connection before the greeting ends only that
+                    // connection; the listener goes on.
+                    socketScanip.Close();
+                    continue;
+                }
                 ParameterizedThreadStart threadparscanIP = new ParameterizedThreadStart(recv_scanIP);
                 Thread threadS = new Thread(threadparscanIP);
                 threadS.IsBackground = true;     //双击关闭时强迫客户端关闭Socket而异常,设置关闭
@@ -344,6 +354,9 @@ namespace ACtool
                 try
                 {
                     int length = socketServerLine.Receive(buff);
+                    // A helper that closes its connection gracefully has ended its report, as one
+                    // that resets it has: the catch below ends the connection.
+                    if (length == 0) throw new EndOfStreamException();
                     string strhost = Encoding.UTF8.GetString(buff, 0, length);
                     string[] IPINFO = new string[2];
                     // Records are separated by ",,,,". For example, "a|x,,,,b|y,,,," becomes
@@ -445,9 +458,10 @@ namespace ACtool
                     }
                     else
                     {
-                        // The search also covers subitems and starts at row 0. A found row is
-                        // scrolled into view and marked online instead of being added twice.
-                        ListViewItem listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[0], true, 0);
+                        // The search also covers subitems, starts at row 0 and takes whole texts
+                        // only, so 127.0.0.1 does not find 127.0.0.10. A found row is scrolled into
+                        // view and marked online instead of being added twice.
+                        ListViewItem listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[0], true, 0, false);
                         if (listitemsexist_check != null)
                         {
                             listView_DeviceList.TopItem = listitemsexist_check;
@@ -525,12 +539,22 @@ namespace ACtool
                 {
                     return;
                 }
-                System.Net.IPAddress CurLocalIP = ((IPEndPoint)socketclientpara.RemoteEndPoint).Address;
-                int CurLocalPort = ((IPEndPoint)socketclientpara.RemoteEndPoint).Port;
-                string strcmdbacktrace = "连接服务端成功！\r\n 时间: " + ACtool.processing_text.GetCurrentTime() + " 本地IP:" + CurLocalIP + "，本地端口" + CurLocalPort.ToString();
-                byte[] arrcmdbacktrace = System.Text.Encoding.UTF8.GetBytes(strcmdbacktrace);
-                socketclientpara.Send(arrcmdbacktrace);
-                IPEndPoint RemoteEndPoint = (IPEndPoint)(socketclientpara.RemoteEndPoint);
+                try
+                {
+                    System.Net.IPAddress CurLocalIP = ((IPEndPoint)socketclientpara.RemoteEndPoint).Address;
+                    int CurLocalPort = ((IPEndPoint)socketclientpara.RemoteEndPoint).Port;
+                    string strcmdbacktrace = "连接服务端成功！\r\n 时间: " + ACtool.processing_text.GetCurrentTime() + " 本地IP:" + CurLocalIP + "，本地端口" + CurLocalPort.ToString();
+                    byte[] arrcmdbacktrace = System.Text.Encoding.UTF8.GetBytes(strcmdbacktrace);
+                    socketclientpara.Send(arrcmdbacktrace);
+                    IPEndPoint RemoteEndPoint = (IPEndPoint)(socketclientpara.RemoteEndPoint);
+                }
+                catch (SocketException)
+                {
+                    // A helper that reset its connection before the greeting ends only that
+                    // connection; the listener goes on.
+                    socketclientpara.Close();
+                    continue;
+                }
                 ParameterizedThreadStart threadparCmdline = new ParameterizedThreadStart(recv_getIP);
                 Thread threadS = new Thread(threadparCmdline);
                 threadS.IsBackground = true;     //双击关闭时强迫客户端关闭Socket而异常,设置关闭
@@ -547,6 +571,9 @@ namespace ACtool
                 try
                 {
                     int length = socketServerCmdline.Receive(buff);
+                    // A helper that closes its connection gracefully has ended its report, as one
+                    // that resets it has: the catch below ends the connection.
+                    if (length == 0) throw new EndOfStreamException();
                     string strhost = Encoding.UTF8.GetString(buff, 0, length);
                     string[] IPINFO = new string[10];
                     // Same ",,,," record framing as the scan listener. Empty pieces are ignored.
@@ -602,24 +629,24 @@ namespace ACtool
                 // model, 6 version, 7 uptime, 8 mode, 9 SSID, 10 Wi-Fi password, 11 encryption, 12
                 // cloud, 13 web password, 14 channel, 15 power, 16 ping result.
                 strErrorDataLine = data_list.Split('|');
-                if (strErrorDataLine.Length < 2)
+                if (strErrorDataLine.Length < 3)
                 {
                     return;
                 }
                 ListViewItem listitemsexist_check;
                 // Without a serial number, or on failure, field 2 cannot identify the row, so the
-                // row is looked up by IP.
+                // row is looked up by IP. Each search takes whole texts only.
                 if (strErrorDataLine[2] == "" || strErrorDataLine[1] == "Fail")                          //当SN等于空时使用IP与批量表IP列对比
                 {
-                    listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[0], true, 0);
+                    listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[0], true, 0, false);
                 }
                 else                       //当SN不为空时使用SN与批量表SN列对比
                 {
-                    listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[2], true, 0);
+                    listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[2], true, 0, false);
                     // A device whose SN is not yet shown in the list is found by its IP instead.
                     if (listitemsexist_check == null)
                     {
-                        listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[0], true, 0);
+                        listitemsexist_check = listView_DeviceList.FindItemWithText(strErrorDataLine[0], true, 0, false);
                     }
                 }
                 if (listitemsexist_check != null)                //识别到进行更新
@@ -769,7 +796,7 @@ namespace ACtool
                                 return;
                             }
                             // Identical command lines are queued only once.
-                            ListViewItem listviewConfigexist_check = listview_downConfig.FindItemWithText(comm_line, true, 0);
+                            ListViewItem listviewConfigexist_check = listview_downConfig.FindItemWithText(comm_line, true, 0, false);
                             if (listviewConfigexist_check == null)
                             {
                                 listview_downConfig.BeginUpdate();
@@ -797,7 +824,7 @@ namespace ACtool
                             }
                             // Finds the group's row by its name, so one row collects every IP of
                             // the group.
-                            ListViewItem listviewConfigexist_check = listview_downConfig.FindItemWithText(group, true, 0);
+                            ListViewItem listviewConfigexist_check = listview_downConfig.FindItemWithText(group, true, 0, false);
                             if (listviewConfigexist_check == null)
                             {
                                 listview_downConfig.BeginUpdate();
@@ -845,9 +872,9 @@ namespace ACtool
                 }
                 int iClearNum = 0;
                 string strGroupname ="";
-                // Clears IPLIST_ssh before reuse. This also drops any scan batch still being
-                // collected.
-                IPLIST_ssh = "";
+                // A list of its own, under the field's name: the field IPLIST_ssh may hold a scan
+                // batch still being collected, which must be kept.
+                string IPLIST_ssh = "";
                 HotelSystemORM.Unitl.IniFiles inifiles_group = new HotelSystemORM.Unitl.IniFiles(config_group);
                 for (int i = 0; i < listview_downConfig.Items.Count; i++)
                 {

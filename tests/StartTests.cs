@@ -40,14 +40,25 @@ namespace ACtool.Tests
             Assert.Equal(new[] { "Lobby", "大堂" }, Ui.Get(() => form.listBox_group.Items.Cast<string>().ToArray()));
             foreach (int port in MainForm.server_port_list)
             {
-                // The greeting shows that the listener took the connection. The reset then ends
-                // its receive thread, as a helper's report does: after a graceful close (which
-                // TcpClient's Dispose makes), Receive would return 0 again and again.
+                // A helper that resets its connection before the greeting ends only that one. The
+                // tool may greet before the reset arrives, so it is tried ten times.
+                for (int i = 0; i < 10; i++)
+                {
+                    using (Socket gone = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                    {
+                        gone.Connect("127.0.0.1", port);
+                        gone.LingerState = new LingerOption(true, 0);
+                    }
+                }
+                // The greeting shows that the listener took the connection. A helper that then
+                // closes gracefully has ended its report, and the tool closes its side too.
                 using (Socket helper = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
                 {
                     helper.Connect("127.0.0.1", port);
+                    helper.ReceiveTimeout = 10000;
                     Assert.True(helper.Receive(new byte[1024]) > 0);
-                    helper.LingerState = new LingerOption(true, 0);
+                    helper.Shutdown(SocketShutdown.Send);
+                    Assert.Equal(0, helper.Receive(new byte[1024]));
                 }
             }
             Assert.Equal("English", new IniFiles(MainForm.config_file).IniReadValue("setup", "Languages"));
@@ -81,6 +92,10 @@ namespace ACtool.Tests
             Ui.Run(() => form.scanIP_data("192.168.1.10|host"));
             Assert.Equal("1", Label("Equipment_Online"));
             Assert.Equal("1", Label("Equipment_Notline"));
+            // A new address is a new row, though it begins an address already listed.
+            Ui.Run(() => form.scanIP_data("192.168.1.1|host"));
+            Assert.Equal("3", Label("Equipment_total"));
+            Assert.Equal("2", Label("Equipment_Online"));
 
             Ui.Run(() => form.runtime_num = 3660);
             Ui.Click(form, "timer_runtime_Tick");

@@ -15,22 +15,26 @@ namespace ACtool.Tests
               "net9", "password9", "psk2", "off", "admin", "6", "20", "pingOK" };
 
         // A helper's report that arrives on a socket thread shows in the list while the UI
-        // thread runs, and the reset that ends the batch sets the status.
+        // thread runs, in the row of its own address, not in one whose address begins with it;
+        // the reset that ends the batch sets the status.
         [Fact]
         public void Report_on_a_socket_reaches_the_list_through_the_UI_thread()
         {
-            Write(MainForm.sn_list, "[W312E00009B009]", "IP=127.0.0.9");
+            Write(MainForm.sn_list, "[W312E00008B008]", "IP=127.0.0.90");
             Open();
+            Ui.Run(() => form.scanIP_data("127.0.0.9|AP"));
             using (Socket helper = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
             {
                 helper.Connect("127.0.0.1", MainForm.server_port_list[1]);
                 helper.LingerState = new LingerOption(true, 0);
                 helper.Send(Encoding.UTF8.GetBytes(string.Join("|", record) + ",,,,"));
-                Assert.True(Ui.WaitFor(() => form.listView_DeviceList.Items[0].SubItems[1].Text == "On"));
+                Assert.True(Ui.WaitFor(() => form.listView_DeviceList.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "W312E00009B009")));
             }
-            Assert.Equal("w312-v1r3", Cell(0, 5));
-            Assert.Equal("0:7", Cell(0, 9));
-            Assert.Equal("net9", Cell(0, 11));
+            Assert.Equal(new[] { "127.0.0.90", "W312E00008B008" }, new[] { Cell(0, 0), Cell(0, 3) });
+            Assert.Equal("127.0.0.9", Cell(1, 0));
+            Assert.Equal("w312-v1r3", Cell(1, 5));
+            Assert.Equal("0:7", Cell(1, 9));
+            Assert.Equal("net9", Cell(1, 11));
             Assert.True(Ui.WaitFor(() => Label("Status_title") == "Device data read completion"));
         }
 
