@@ -445,7 +445,8 @@ namespace ACtool
                 Process[] processList = Process.GetProcesses();
                 foreach (Process p in processList)
                 {
-                    if (p.ProcessName == "conhost" || p.ProcessName == "ACrxtx" || p.ProcessName == "ACsshcom" || p.ProcessName == "ACzeroconf")
+                    // Only the helpers are ended: a helper's console host ends with it.
+                    if (p.ProcessName == "ACrxtx" || p.ProcessName == "ACsshcom" || p.ProcessName == "ACzeroconf")
                     {
                         p.Kill();
                     }

@@ -145,25 +145,25 @@ namespace ACtool
             {
                 textBox_comLine.AppendText("启用保存SN和删除重复项功能"+ "\r\n" );
             }
-            string SN_string = "";
+            string SN_string = ",";
             int num1 = 1;
             // First pass: this walks the list with a 1-based counter so an item can be removed in
             // place. After a removal the counter is stepped back, so the item that slides into the
             // freed slot is checked on the next round.
             while(num1 <= listView_DeviceList.Items.Count)
             {
-                // SNs are collected as a comma-terminated string, so "123," matches only a whole
-                // earlier SN ending at a comma. For example, if "A1," is already stored, a second
-                // "A1" is treated as a duplicate. The first row with a given SN is kept and later
-                // rows are dropped.
-                if(SN_string.IndexOf(listView_DeviceList.Items[num1 - 1].SubItems[3].Text + ",") == -1)
+                // SNs are collected between commas, so ",123," matches only a whole earlier SN.
+                // For example, if ",A1," is already stored, a second "A1" is treated as a
+                // duplicate, but "1" is not. The first row with a given SN is kept and later rows
+                // are dropped.
+                if(SN_string.IndexOf("," + listView_DeviceList.Items[num1 - 1].SubItems[3].Text + ",") == -1)
                 {
                     SN_string = SN_string + listView_DeviceList.Items[num1 - 1].SubItems[3].Text + ",";
                 }
                 else
                 {//有相同的SN
-                    // Rows with an empty SN all produce the key ",", so they look like duplicates
-                    // here. This check keeps them; they are handled in the second pass.
+                    // Rows with an empty SN after the first produce the key ",,", so they look like
+                    // duplicates here. This check keeps them; they are handled in the second pass.
                     if (listView_DeviceList.Items[num1 - 1].SubItems[3].Text != "")
                     {
                         if (Window_display == 1)
@@ -176,7 +176,7 @@ namespace ACtool
                 }
                 num1++;
             }
-            SN_string = "";
+            SN_string = ",";
             num1 = 1;
             // Second pass, run after the SN pass. It drops rows with neither status text nor SN,
             // then drops later rows whose IP column repeats an earlier one. It uses the same
@@ -194,7 +194,7 @@ namespace ACtool
                 }
                 else
                 {
-                    if (SN_string.IndexOf(listView_DeviceList.Items[num1 - 1].SubItems[0].Text + ",") == -1)
+                    if (SN_string.IndexOf("," + listView_DeviceList.Items[num1 - 1].SubItems[0].Text + ",") == -1)
                     {
                         SN_string = SN_string + listView_DeviceList.Items[num1 - 1].SubItems[0].Text + ",";
                     }

@@ -144,7 +144,7 @@ namespace ACtool
                         if (listView_DeviceList.SelectedItems[i].SubItems[1].Text != "" &&                          //show "On"
                             listView_DeviceList.SelectedItems[i].SubItems[5].Text == firmwareFilename_fixed &&
                             string.Compare(listView_DeviceList.SelectedItems[i].SubItems[6].Text, FirmwareMinimumVersion) >= 0  &&
-                            !(string.Compare(listView_DeviceList.SelectedItems[i].SubItems[6].Text, Firmware_version) > 0)
+                            string.Compare(listView_DeviceList.SelectedItems[i].SubItems[6].Text, Firmware_version) < 0
                            )
                         {
                             canbeUpdateIP = canbeUpdateIP + listView_DeviceList.SelectedItems[i].SubItems[0].Text + ",";
@@ -483,19 +483,19 @@ namespace ACtool
                         {
                             listView_DeviceList.Items[i].SubItems[2].Text = "";
                             IPLIST_ssh = IPLIST_ssh + listView_DeviceList.Items[i].SubItems[0].Text + ",";
-                            // The flush test uses the item's index in the whole list, not how many
-                            // IPs have been gathered. A batch is sent only when the item at that
-                            // index is itself online.
-                            if (i == (listView_DeviceList.Items.Count - 1) || ((i > 0) && (i % 15 == 0)))
+                        }
+                        // The flush test uses the item's index in the whole list, not how many
+                        // IPs have been gathered. The gathered IPs are sent at each such index,
+                        // whether or not the item there is itself online.
+                        if (IPLIST_ssh != "" && (i == (listView_DeviceList.Items.Count - 1) || ((i > 0) && (i % 15 == 0))))
+                        {
+                            comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1] + " 2 getip";
+                            if (Window_display == 1)
                             {
-                                comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1] + " 2 getip";
-                                if (Window_display == 1)
-                                {
-                                    textBox_comLine.AppendText("read_OnlineIP: " + comm_line + "\r\n");
-                                }
-                                StartProcess_Hidden("ACsshcom.exe", "", comm_line);
-                                IPLIST_ssh = "";
+                                textBox_comLine.AppendText("read_OnlineIP: " + comm_line + "\r\n");
                             }
+                            StartProcess_Hidden("ACsshcom.exe", "", comm_line);
+                            IPLIST_ssh = "";
                         }
                     }
                 }
@@ -519,18 +519,18 @@ namespace ACtool
                         {
                             listView_DeviceList.Items[i].SubItems[2].Text = "";
                             IPLIST_ssh = IPLIST_ssh + listView_DeviceList.Items[i].SubItems[0].Text + ",";
-                            // As in read_OnlineIP, the flush runs only when the item at the flush
-                            // index is itself offline. It keys on the index in the full list.
-                            if (i == (listView_DeviceList.Items.Count - 1) || ((i > 0) && (i % 15 == 0)))
+                        }
+                        // As in read_OnlineIP, the flush keys on the index in the full list,
+                        // whether or not the item there is itself offline.
+                        if (IPLIST_ssh != "" && (i == (listView_DeviceList.Items.Count - 1) || ((i > 0) && (i % 15 == 0))))
+                        {
+                            comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1] + " 2 getip";
+                            if (Window_display == 1)
                             {
-                                comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1] + " 2 getip";
-                                if (Window_display == 1)
-                                {
-                                    textBox_comLine.AppendText("read_NotOnlineIP: " + comm_line + "\r\n");
-                                }
-                                StartProcess_Hidden("ACsshcom.exe", "", comm_line);
-                                IPLIST_ssh = "";
+                                textBox_comLine.AppendText("read_NotOnlineIP: " + comm_line + "\r\n");
                             }
+                            StartProcess_Hidden("ACsshcom.exe", "", comm_line);
+                            IPLIST_ssh = "";
                         }
                     }
                 }
@@ -553,18 +553,18 @@ namespace ACtool
                         if (listView_DeviceList.Items[i].SubItems[2].Text == "")//Status is Empty
                         {
                             IPLIST_ssh = IPLIST_ssh + listView_DeviceList.Items[i].SubItems[0].Text + ",";
-                            // Only rows whose status column is empty are gathered. The flush index
-                            // counts every row in the list.
-                            if (i == (listView_DeviceList.Items.Count - 1) || ((i > 0) && (i % 15 == 0)))
+                        }
+                        // Only rows whose status column is empty are gathered. The flush index
+                        // counts every row in the list.
+                        if (IPLIST_ssh != "" && (i == (listView_DeviceList.Items.Count - 1) || ((i > 0) && (i % 15 == 0))))
+                        {
+                            comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1] + " 2 getip";
+                            if (Window_display == 1)
                             {
-                                comm_line = IPLIST_ssh + " B1711D02 " + server_port_list[1] + " 2 getip";
-                                if (Window_display == 1)
-                                {
-                                    textBox_comLine.AppendText("read_NotStatusIP: " + comm_line + "\r\n");
-                                }
-                                StartProcess_Hidden("ACsshcom.exe", "", comm_line);
-                                IPLIST_ssh = "";
+                                textBox_comLine.AppendText("read_NotStatusIP: " + comm_line + "\r\n");
                             }
+                            StartProcess_Hidden("ACsshcom.exe", "", comm_line);
+                            IPLIST_ssh = "";
                         }
                     }
                 }
@@ -790,14 +790,14 @@ namespace ACtool
                     ini_text += (HowManySecond / 86400) + "D ";
                     HowManySecond %= 86400;
                 }
-                if (HowManySecond >= 3600)
+                // A zero field is skipped only if nothing comes before it, so 3601 gives "1:0:1",
+                // not the "1:1" of 61.
+                if (HowManySecond >= 3600 || ini_text != "")
                 {
                     ini_text += (HowManySecond / 3600) + ":";
                     HowManySecond %= 3600;
                 }
-                // The minutes field is skipped when it is zero, so 3601 gives "1:1", the same text
-                // as 61.
-                if (HowManySecond >= 60)
+                if (HowManySecond >= 60 || ini_text != "")
                 {
                     ini_text += (HowManySecond / 60) + ":";
                     HowManySecond %= 60;

@@ -160,7 +160,7 @@ namespace ACtool.Tests
             Assert.Equal("0", form.STD(0));
             Assert.Equal("2:5", form.STD(125));
             Assert.Equal("1D 1:1:1", form.STD(90061));
-            Assert.Equal("1:1", form.STD(3601));
+            Assert.Equal("1:0:1", form.STD(3601));
         }
 
         [Theory]
