@@ -38,11 +38,12 @@ namespace ACtool
         }
 
         /// <summary>
-        /// This runs on every activation, not only the first. Switching away and back resets the
-        /// text to Receive_DefaultValue.
+        /// This runs on the first activation only, so switching away and back keeps what was
+        /// typed.
         /// </summary>
         private void CustomInputBox_Activated(object sender, EventArgs e)
         {
+            this.Activated -= CustomInputBox_Activated;
             this.textBox_Content.Focus();
             this.textBox_Content.Text = Receive_DefaultValue;
         }

@@ -112,7 +112,10 @@ namespace ACtool
                 if (MainForm.open_PromptBox("", "Before installing the software, it automatically closes the tool. Is it necessary to install it now?{安装软件之前，它会自动关闭工具。现在安装吗？".Split('{')[MainForm.Languages_type], "", "", 1) == 1)
                 {
                     Application.ExitThread();
-                    MainForm.StartProcess_Hidden(MainForm.toolDir + "ACzip.exe", MainForm.toolDir, ("UPZip " + newToolfile + " " + MainForm.toolDir + " --r:ACtool.exe"));
+                    // The folder is quoted, so a path with spaces stays one argument, and its
+                    // trailing separator is left off, as one before the closing quote would escape
+                    // it.
+                    MainForm.StartProcess_Hidden(MainForm.toolDir + "ACzip.exe", MainForm.toolDir, ("UPZip \"" + newToolfile + "\" \"" + MainForm.toolDir.TrimEnd(Path.DirectorySeparatorChar) + "\" --r:ACtool.exe"));
                 }
             }
             else

@@ -189,13 +189,20 @@ namespace ACtool
             }
             
             //修改列表
-            strSN = strSN.Replace(listView_IPList.SelectedItems[0].SubItems[2].Text, SN);
+            // The row number is the entry's place in the comma lists, so only this device's entry
+            // changes, even when other devices share its SN or MAC.
+            int row = int.Parse(listView_IPList.SelectedItems[0].Text) - 1;
+            string[] sns = strSN.Split(',');
+            sns[row] = SN;
+            strSN = String.Join(",", sns);
             listView_IPList.SelectedItems[0].SubItems[2].Text = SN;
             // The MAC keeps the fixed prefix and takes SN characters 4 to 9 as its last three
             // bytes: SN "ABCDE12345B678" gives 88:12:4E:E1:23:45. strSN and strMAC change along
             // with the row, so single-window mode also passes the edited values.
             string mac = "88:12:4E:" + SN.Substring(4, 2) + ":" + SN.Substring(6, 2) + ":" + SN.Substring(8, 2);
-            strMAC = strMAC.Replace(listView_IPList.SelectedItems[0].SubItems[3].Text, mac);
+            string[] macs = strMAC.Split(',');
+            macs[row] = mac;
+            strMAC = String.Join(",", macs);
             listView_IPList.SelectedItems[0].SubItems[3].Text = mac;
         }
         

@@ -106,16 +106,26 @@ namespace ACtool
                 }
 
                 //获取客户端的ip和端口
-                IPAddress clientip = (connection.RemoteEndPoint as IPEndPoint).Address;
-                int clientport = (connection.RemoteEndPoint as IPEndPoint).Port;
+                try
+                {
+                    IPAddress clientip = (connection.RemoteEndPoint as IPEndPoint).Address;
+                    int clientport = (connection.RemoteEndPoint as IPEndPoint).Port;
 
           
-                //让客户显示"连接成功的"的信息
-                string sendmsg = "连接服务端成功！\r\n 本地IP:" + clientip + "，本地端口" + clientport;
-                byte[] arrsendmsg = System.Text.Encoding.UTF8.GetBytes(sendmsg);
-                connection.Send(arrsendmsg);
-                //将ip和端口保存在 便于标示
-                RemoteEndPoint_RXTX = connection.RemoteEndPoint.ToString();
+                    //让客户显示"连接成功的"的信息
+                    string sendmsg = "连接服务端成功！\r\n 本地IP:" + clientip + "，本地端口" + clientport;
+                    byte[] arrsendmsg = System.Text.Encoding.UTF8.GetBytes(sendmsg);
+                    connection.Send(arrsendmsg);
+                    //将ip和端口保存在 便于标示
+                    RemoteEndPoint_RXTX = connection.RemoteEndPoint.ToString();
+                }
+                catch (SocketException)
+                {
+                    // A helper that reset its connection before the greeting ends only that
+                    // connection; the listener goes on.
+                    connection.Close();
+                    continue;
+                }
                 Invoke((MethodInvoker)(() => textBox_RXTX_data.AppendText("成功与" + RemoteEndPoint_RXTX + "客户端建立连接！   \t\n")));
 
                 dic_RXTX.Add(RemoteEndPoint_RXTX, connection);
@@ -143,6 +153,9 @@ namespace ACtool
                 {
                     //实际接收到的 有效字节数
                     int count = socketclient.Receive(buffer);
+                    // A helper that closes its connection gracefully has ended its report, as one
+                    // that resets it has: the catch below ends the connection.
+                    if (count == 0) throw new EndOfStreamException();
                     String s = Encoding.UTF8.GetString(buffer, 0, count);
                     String[] Data_liststr = new String[2];
                     // Reports are separated by ",,,,". Each separator becomes '*' so a single
@@ -439,6 +452,10 @@ namespace ACtool
             {
                 // Closing the listener makes the watch thread's Accept throw and return.
                 socketwatch_RXTX.Close();
+            }
+            foreach (Socket client in dic_RXTX.Values)
+            {
+                client.Close();
             }
             if (threadwatch_RXTX != null)
             {

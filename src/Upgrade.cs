@@ -109,7 +109,9 @@ namespace ACtool {
                 foreach (string sfilename in filenames) {
                     // Keeps only the part after the last backslash or slash, the bare file name.
                     filename = sfilename.Substring(sfilename.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
-                    if (filename.Substring(0, 9) == textBox_model.Text) {
+                    // A name too short to hold the model (chars 0-8) and the version (chars 10-17)
+                    // is refused as a model mismatch.
+                    if (filename.Length >= 18 && filename.Substring(0, 9) == textBox_model.Text) {
                         // This is a string comparison, not a numeric one. Versions order correctly
                         // only when they share the same fixed width, e.g. "10" sorts before "9"
                         // unless zero-padded.
@@ -144,10 +146,11 @@ namespace ACtool {
                             MainForm.open_PromptBox("", "Firmware version is lower than, not updatable!{固件版本较低，不可更新！".Split('{')[MainForm.Languages_type] + "\r\n\r\nCurrent version: " + filename.Substring(10, 8), "", "", 0);
                         }
                     } else {
-                        MainForm.open_PromptBox("", "The firmware model does not match the device. Please re select it.{固件型号与设备不匹配。请重新选择它。".Split('{')[MainForm.Languages_type] + "\r\n\r\nDevice Model: " + textBox_model.Text + "\r\n\r\nCurrent model: " + filename.Substring(0, 9), "", "", 0);
+                        MainForm.open_PromptBox("", "The firmware model does not match the device. Please re select it.{固件型号与设备不匹配。请重新选择它。".Split('{')[MainForm.Languages_type] + "\r\n\r\nDevice Model: " + textBox_model.Text + "\r\n\r\nCurrent model: " + filename.Substring(0, Math.Min(9, filename.Length)), "", "", 0);
                     }
                 }
             }
+            dialog.Dispose();
         }
 
         /// <summary>

@@ -79,8 +79,11 @@ namespace ACtool {
                 // Column 3 is the INI section key, so rows with empty column 1 or 3 are skipped.
                 if (parent.listView_DeviceList.SelectedItems[i].SubItems[1].Text != ""
                  && parent.listView_DeviceList.SelectedItems[i].SubItems[3].Text != "") {
-                    // The INI is written before the confirmation prompt, so cancelling still keeps
-                    // these values.
+                    // The first device that takes the values asks for confirmation; answering no
+                    // leaves the INI, the list and the devices as they were.
+                    if (devicelist == "" && MainForm.open_PromptBox("", "Are you sure you want to modify the current data?", "", "", 1) != 1) {
+                        break;
+                    }
                     ini.IniWriteValue(parent.listView_DeviceList.SelectedItems[i].SubItems[3].Text, "Channel", Channel);
                     ini.IniWriteValue(parent.listView_DeviceList.SelectedItems[i].SubItems[3].Text, "Power", Power);
                     parent.listView_DeviceList.SelectedItems[i].SubItems[2].Text = "";
@@ -89,13 +92,11 @@ namespace ACtool {
             }
 
             if (devicelist != "") {
-                if (MainForm.open_PromptBox("", "Are you sure you want to modify the current data?", "", "", 1) == 1) {
-                    // The device list is column 0 values joined by commas, with a trailing comma,
-                    // followed by the port from server_port_list[2] and "Channel,Power".
-                    string command = devicelist + " B1711D02 " + MainForm.server_port_list[2] + " 1 wifi_channel 0 " + Channel + "," + Power;
-                    parent.textBox_comLine.AppendText("Wi-Fi Channel setup: " + command + "\r\n");
-                    MainForm.StartProcess_Hidden("ACsshcom.exe", "", command);
-                }
+                // The device list is column 0 values joined by commas, with a trailing comma,
+                // followed by the port from server_port_list[2] and "Channel,Power".
+                string command = devicelist + " B1711D02 " + MainForm.server_port_list[2] + " 1 wifi_channel 0 " + Channel + "," + Power;
+                parent.textBox_comLine.AppendText("Wi-Fi Channel setup: " + command + "\r\n");
+                MainForm.StartProcess_Hidden("ACsshcom.exe", "", command);
             }
 
             Close();

@@ -87,9 +87,10 @@ namespace ACtool
         /// <returns>5 D 13:11</returns>
         public static string Uptime_To_Minutes(string strUptime)
         {
-            // Double spaces are dropped before the unit words are swapped, and "days" is swapped
-            // before "day", so a plural never leaves a stray "s" behind.
-            strUptime = strUptime.Replace("  ", "").Replace("days", "D").Replace("day", "D");
+            // Double spaces and the comma after the days are dropped before the unit words are
+            // swapped, and "days" is swapped before "day", so a plural never leaves a stray "s"
+            // behind.
+            strUptime = strUptime.Replace("  ", "").Replace(",", "").Replace("days", "D").Replace("day", "D");
 
             string wkPingUpTime = "";
             if (strUptime.IndexOf("min") > -1)//分
@@ -125,7 +126,7 @@ namespace ACtool
                 wkPingUpTime = strUptime;
             }
             // Every space is removed first, then the marker gets exactly one space on each side,
-            // so "5 D, 13:11" comes out as "5 D ,13:11" and any comma is kept.
+            // so "5 D 13:11" comes out as "5 D 13:11".
             return wkPingUpTime.Replace(" ", "").Replace("D", " D ");
         }
         /// <summary>
@@ -133,8 +134,8 @@ namespace ACtool
         /// </summary>
         public static string Between(string str, string leftstr, string rightstr)
         {
-            // When leftstr is absent, IndexOf gives -1 and the search starts at leftstr.Length - 1
-            // instead of failing.
+            // When leftstr is absent there is nothing between the markers.
+            if (str.IndexOf(leftstr) == -1) return "";
             int intChar = str.IndexOf(leftstr) + leftstr.Length;
             // Throws when rightstr is not found after the left marker, because the length becomes
             // negative.

@@ -57,7 +57,7 @@ namespace ACtool.Tests
         public void Read_data_and_detection_online_fill_rows_from_the_devices()
         {
             OpenAndRead();
-            Assert.Equal(new[] { "127.0.0.2", "On", "Read Networking success", "W312E00001B001", "AP", "w312-v1r3", "B1711D02", "", "", "5 D ,13:11", "FATAP", "lobby-net", "lobby1234", "psk2", "on", "admin", "6", "20", "88:12:4E:00:00:01" },
+            Assert.Equal(new[] { "127.0.0.2", "On", "Read Networking success", "W312E00001B001", "AP", "w312-v1r3", "B1711D02", "", "", "5 D 13:11", "FATAP", "lobby-net", "lobby1234", "psk2", "on", "admin", "6", "20", "88:12:4E:00:00:01" },
                 Ui.Get(() => form.listView_DeviceList.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()));
             Assert.Equal("Networking failure", Cell(1, 2));
             Assert.Equal("", Cell(3, 1));
@@ -185,18 +185,23 @@ namespace ACtool.Tests
             Assert.Equal("office 2&3", new IniFiles(MainForm.config_sn).IniReadValue("W312E00003B003", "ssid"));
         }
 
-        // J29: channel and power of the selected devices.
+        // J29: channel and power of the selected devices, once confirmed.
         [Fact]
         public void WiFi_channel_and_power_are_set()
         {
             OpenAndRead();
             Select(0);
-            Ui.Answer((Action<Form>)(dialog =>
+            Action<Form> channel11 = dialog =>
             {
                 ((ComboBox)Ui.Find(dialog, "comboBox_Channel")).SelectedIndex = 11;
                 ((ComboBox)Ui.Find(dialog, "comboBox_Power")).SelectedIndex = 5;
                 ((Button)Ui.Find(dialog, "button_Confirm")).PerformClick();
-            }), "");
+            };
+            Ui.Answer(channel11, null);
+            Ui.Click(form, "wiFiChannelAndPowerToolStripMenuItem_Click");
+            Assert.Equal(new[] { "6", "Read Networking success" }, new[] { new IniFiles(MainForm.config_sn).IniReadValue("W312E00001B001", "Channel"), Cell(0, 2) });
+
+            Ui.Answer(channel11, "");
             Ui.Click(form, "wiFiChannelAndPowerToolStripMenuItem_Click");
             Assert.True(WaitCell(0, 16, "11"));
             Assert.Equal("11", Device("127.0.0.2", "channel"));
@@ -238,7 +243,8 @@ namespace ACtool.Tests
         }
 
         // J11: an image picked in the Upgrade dialog from another folder is checked against the
-        // device model, copied into the tool folder with its .md5 and sent.
+        // device model, copied into the tool folder with its .md5 and sent; a name too short to
+        // hold model and version is refused.
         [Fact]
         public void Manual_update_takes_an_image_from_another_folder()
         {
@@ -246,31 +252,45 @@ namespace ACtool.Tests
             string image = "w312-v1r3-B1806A02-upgrade.img";
             string folder = Path.Combine(dir, "images");
             Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "w312.img"), "firmware");
             File.WriteAllText(Path.Combine(folder, image), "firmware");
             System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
             File.WriteAllText(Path.Combine(folder, image + ".md5"), BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes("firmware"))).Replace("-", "").ToLower() + "  " + image);
             string picked = null;
+            string refused = null;
             try
             {
                 Select(2);
                 Ui.Answer((Action<Form>)(upgrade =>
                 {
-                    Ui.Answer((Action<Form>)(files =>
+                    foreach (string name in new[] { "w312.img", image })
                     {
-                        // Opens the folder first: Mono's dialog may show a remembered folder that
-                        // is gone, and would refuse a file typed there with a message box.
-                        foreach (string typed in new[] { folder, image })
+                        Ui.Answer((Action<Form>)(files =>
                         {
-                            files.Controls.OfType<ComboBox>().ElementAt(1).Text = typed;
-                            files.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                            // Opens the folder first: Mono's dialog may show a remembered folder
+                            // that is gone, and would refuse a file typed there with a message box.
+                            foreach (string typed in new[] { folder, name })
+                            {
+                                files.Controls.OfType<ComboBox>().ElementAt(1).Text = typed;
+                                files.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                            }
+                        }), "");
+                        try
+                        {
+                            ((Button)Ui.Find(upgrade, "button_select")).PerformClick();
+                            refused = refused ?? Ui.Seen.Last();
                         }
-                    }), "");
-                    ((Button)Ui.Find(upgrade, "button_select")).PerformClick();
+                        catch (Exception e)
+                        {
+                            refused = e.Message;
+                        }
+                    }
                     picked = Ui.Find(upgrade, "textBox_imagefile").Text + " " + Ui.Find(upgrade, "textBox_md5file").Text;
                     Ui.Answer("");
                     ((Button)Ui.Find(upgrade, "button_update")).PerformClick();
                 }));
                 Ui.Click(form, "tool_Upgrade_Click");
+                Assert.StartsWith("CustomPromptBox: The firmware model does not match the device.", refused);
                 Assert.Equal(image + " " + image + ".md5", picked);
                 Assert.True(WaitCell(2, 2, "Device restart"));
                 Assert.Equal("B1806A02", Device("127.0.0.4", "version"));
@@ -338,12 +358,14 @@ namespace ACtool.Tests
             Assert.Equal("", Device("127.0.0.3", "SN"));
         }
 
-        // J40: FT information rewritten, with an SN edited by double-click.
+        // J40: FT information rewritten, with an SN edited by double-click in the row of one of
+        // two devices that share an SN.
         [Fact]
         public void Rewriting_FT_information_writes_SN_and_MAC()
         {
             OpenAndRead();
-            Select(0);
+            Ui.Run(() => form.listView_DeviceList.Items[2].SubItems[3].Text = "W312E00001B001");
+            Select(0, 2);
             Ui.Answer((Action<Form>)(dialog =>
             {
                 ListView rows = (ListView)Ui.Find(dialog, "listView_IPList");
@@ -355,6 +377,7 @@ namespace ACtool.Tests
             Ui.Click(form, "rewritingFTInformationToolStripMenuItem_Click");
             Assert.True(Ui.WaitFor(() => Device("127.0.0.2", "SN") == "W312E00077B077"));
             Assert.Equal("88:12:4E:E0:00:77", Device("127.0.0.2", "MAC"));
+            Assert.Equal(new[] { "W312E00001B001", "88:12:4E:E0:00:01" }, new[] { Device("127.0.0.4", "SN"), Device("127.0.0.4", "MAC") });
         }
 
         // J46: an SN whose device no longer answers passes and is forgotten; one that answers
@@ -416,6 +439,12 @@ namespace ACtool.Tests
                 Func<string[]> labels = () => names.Select(n => Ui.Find(window, n).Text).ToArray();
                 Ui.WaitFor(() => labels()[0].EndsWith(records.Last().Split('|')[row == 0 ? 4 : 2]));
                 string[] shown = Ui.Get(labels);
+                // A helper that closes gracefully has ended, and the window closes its side too.
+                helper.ReceiveTimeout = 10000;
+                helper.Shutdown(SocketShutdown.Send);
+                while (helper.Receive(new byte[1024]) > 0)
+                {
+                }
                 Ui.Run(() => window.Close());
                 return shown;
             }

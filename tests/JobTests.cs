@@ -358,7 +358,15 @@ namespace ACtool.Tests
             SaveRows();
             Open();
             Select(0, 1);
-            Ui.Answer("Room 1");
+            Ui.Answer((Action<Form>)(box =>
+            {
+                // Switching away from the box and back keeps what was typed.
+                Action activate = () => typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+                activate();
+                Ui.Find(box, "textBox_Content").Text = "Room 1";
+                activate();
+                ((Button)Ui.Find(box, "button_confirm")).PerformClick();
+            }));
             Ui.Click(form, "modifyRemarksToolStripMenuItem_Click");
             Assert.Equal(new[] { "Room 1", "Room 1", "" }, Rows(8));
             Assert.Equal("Room 1", new IniFiles(MainForm.sn_list).IniReadValue("W312E00012B012", "location"));

@@ -143,10 +143,10 @@ namespace ACtool.Tests
         }
 
         [Theory]
-        [InlineData("5 days, 13:11", "5 D ,13:11")]
-        [InlineData("1 day,  2:05", "1 D ,2:05")]
+        [InlineData("5 days, 13:11", "5 D 13:11")]
+        [InlineData("1 day,  2:05", "1 D 2:05")]
         [InlineData("7 min", "0:7")]
-        [InlineData("2 days, 5 min", "2 D 0:,5")]
+        [InlineData("2 days, 5 min", "2 D 0:5")]
         [InlineData("13:11", "13:11")]
         public void Uptime_To_Minutes_shortens_device_uptime(string uptime, string shown)
         {
