@@ -180,7 +180,7 @@ namespace ACtool
             num1 = 1;
             // Second pass, run after the SN pass. It drops rows with neither status text nor SN,
             // then drops later rows whose IP column repeats an earlier one. It uses the same
-            // comma-terminated matching and step-back counter as the first pass.
+            // comma-enclosed matching and step-back counter as the first pass.
             while (num1 <= listView_DeviceList.Items.Count)
             {
                 if (listView_DeviceList.Items[num1 - 1].SubItems[2].Text == "" && listView_DeviceList.Items[num1 - 1].SubItems[3].Text == "")
