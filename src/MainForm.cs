@@ -780,9 +780,10 @@ namespace ACtool
                         // group text.
                         if (group == "")
                         {
-                            // Parameters are joined with commas, so a value that contains a comma
-                            // or space would change how the helper splits them.
-                            comm_line = IP + " " + FirmwareMinimumVersion + " " + server_port_list[2].ToString() + " 1" + " group_modify 0 " + ssidname + "," + wifipassword + "," + Encryptiontype + "," + webpasswd;
+                            // Parameters are joined with commas, so the SSID and passwords go
+                            // converted, as in Group_config: a comma or space would change how
+                            // the helper splits them.
+                            comm_line = IP + " " + FirmwareMinimumVersion + " " + server_port_list[2].ToString() + " 1" + " group_modify 0 " + ACtool.processing_text.Special_character_replace_16(ssidname) + "," + ACtool.processing_text.Special_character_replace_16(wifipassword) + "," + Encryptiontype + "," + ACtool.processing_text.Special_character_replace_16(webpasswd);
                             // The first entry is added directly, because there is nothing to
                             // search yet.
                             if (listview_downConfig.Items.Count == 0)
@@ -898,8 +899,9 @@ namespace ACtool
                             strGroupname = listview_downConfig.Items[i].SubItems[0].Text;
                             IPLIST_ssh = listview_downConfig.Items[i].SubItems[1].Text;
                             // Group settings are read at send time, so edits made after queuing
-                            // are included.
-                            comm_line = IPLIST_ssh + " " + FirmwareMinimumVersion + " " + server_port_list[2].ToString() + " 1 " + "group_modify 0 " + inifiles_group.IniReadValue(strGroupname, "ssid") + "," + inifiles_group.IniReadValue(strGroupname, "wifipassword") + "," + inifiles_group.IniReadValue(strGroupname, "Encryption") + "," + inifiles_group.IniReadValue(strGroupname, "webpassword");
+                            // are included. The SSID and passwords go converted, as in
+                            // Check_configure.
+                            comm_line = IPLIST_ssh + " " + FirmwareMinimumVersion + " " + server_port_list[2].ToString() + " 1 " + "group_modify 0 " + ACtool.processing_text.Special_character_replace_16(inifiles_group.IniReadValue(strGroupname, "ssid")) + "," + ACtool.processing_text.Special_character_replace_16(inifiles_group.IniReadValue(strGroupname, "wifipassword")) + "," + inifiles_group.IniReadValue(strGroupname, "Encryption") + "," + ACtool.processing_text.Special_character_replace_16(inifiles_group.IniReadValue(strGroupname, "webpassword"));
                             if (Window_display == 1)
                             {
                                 textBox_comLine.AppendText("Down group config: " + comm_line + "\r\n");

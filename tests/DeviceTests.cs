@@ -110,31 +110,32 @@ namespace ACtool.Tests
 
         // J7: devices that differ from their saved or group settings are queued, one row for
         // each group, and sent group_modify on the 60th tick, which keeps a scan batch being
-        // collected; devices with cloud on are sent cloud_close.
+        // collected; a space or comma in a value reaches the device; devices with cloud on are
+        // sent cloud_close.
         [Fact]
         public void Configuration_sync_sends_saved_and_group_settings_and_closes_cloud()
         {
             Write(MainForm.config_sn,
                 "[W312E00001B001]", "group=G10",
                 "[W312E00002B002]", "group=G1", "ssid=guest-net",
-                "[W312E00003B003]", "group=", "ssid=office-2", "wifipassword=office123", "Encryption=psk", "webpassword=admin");
+                "[W312E00003B003]", "group=", "ssid=office 2", "wifipassword=office123", "Encryption=psk", "webpassword=admin");
             Write(MainForm.config_group,
-                "[G1]", "ssid=g1-net", "wifipassword=g1pass99", "Encryption=psk2", "webpassword=admin",
+                "[G1]", "ssid=g1-net", "wifipassword=g1,pass99", "Encryption=psk2", "webpassword=admin",
                 "[G10]", "ssid=g10-net", "wifipassword=lobby1234", "Encryption=psk2", "webpassword=admin");
             OpenAndRead();
-            Assert.Equal(new[] { "G10|127.0.0.2,", "G1|127.0.0.3,", "|127.0.0.4 B1711D02 " + MainForm.server_port_list[2] + " 1 group_modify 0 office-2,office123,psk,admin" },
+            Assert.Equal(new[] { "G10|127.0.0.2,", "G1|127.0.0.3,", "|127.0.0.4 B1711D02 " + MainForm.server_port_list[2] + " 1 group_modify 0 office0x22222,office123,psk,admin" },
                 Ui.Get(() => form.listview_downConfig.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text).ToArray()));
 
             Ui.Run(() => form.scanIP_data("127.0.0.5|AP"));
             Ui.Run(() => form.timer_config_num = 59);
             Ui.Click(form, "timer_config_Tick");
             Assert.Equal("127.0.0.5,", Ui.Get(() => form.IPLIST_ssh));
-            Assert.True(WaitCell(2, 11, "office-2"));
+            Assert.True(WaitCell(2, 11, "office 2"));
             Assert.True(WaitCell(1, 11, "g1-net"));
             Assert.True(WaitCell(0, 11, "g10-net"));
             Assert.True(WaitCell(0, 14, "off"));
             Assert.Equal(0, Ui.Get(() => form.listview_downConfig.Items.Count));
-            Assert.Equal("g1pass99", Device("127.0.0.3", "wifipassword"));
+            Assert.Equal("g1,pass99", Device("127.0.0.3", "wifipassword"));
             Assert.Equal("off", Device("127.0.0.2", "cloud"));
 
             Ui.Click(form, "timerconfigToolStripMenuItem_Click");
