@@ -33,7 +33,7 @@ namespace ACtool.Tests
             return new IniFiles(Devices).IniReadValue(ip, key);
         }
 
-        /// <summary>Saves the four stand-in devices, starts the tool and reads them all (J5).</summary>
+        /// <summary>Saves the four stand-in devices, starts the tool and reads them all.</summary>
         private void OpenAndRead()
         {
             Write(MainForm.sn_list,
@@ -52,7 +52,8 @@ namespace ACtool.Tests
             return Ui.WaitFor(() => form.listView_DeviceList.Items[row].SubItems[column].Text == text);
         }
 
-        // J5, and J22: a read fills every row from its device; one that is off shows failed.
+        // Read data and detection online: a read fills every row from its device; one that is
+        // off shows failed.
         [Fact]
         public void Read_data_and_detection_online_fill_rows_from_the_devices()
         {
@@ -70,8 +71,8 @@ namespace ACtool.Tests
             Assert.Equal("On", Cell(2, 1));
         }
 
-        // J4: the scan lists the devices that are on and reads them, also with the information
-        // box shown (J45), which logs the helpers' records; a second scan, with the box hidden,
+        // The scan lists the devices that are on and reads them, also with the information
+        // box shown, which logs the helpers' records; a second scan, with the box hidden,
         // drops the duplicate row that a device's old address left.
         [Fact]
         public void Scan_lists_devices_that_are_on_and_drops_duplicates()
@@ -97,7 +98,7 @@ namespace ACtool.Tests
             Assert.Equal("127.0.0.2", new IniFiles(MainForm.sn_list).IniReadValue("W312E00001B001", "IP"));
         }
 
-        // J23: the port check marks devices that answer and those that do not.
+        // The port check marks devices that answer and those that do not.
         [Fact]
         public void Rapid_detection_marks_devices_by_port_check()
         {
@@ -108,7 +109,7 @@ namespace ACtool.Tests
             Assert.True(WaitCell(3, 2, "Connection fail"));
         }
 
-        // J7: devices that differ from their saved or group settings are queued, one row for
+        // Devices that differ from their saved or group settings are queued, one row for
         // each group, and sent group_modify on the 60th tick, which keeps a scan batch being
         // collected; a space or comma in a value reaches the device; devices with cloud on are
         // sent cloud_close.
@@ -142,7 +143,7 @@ namespace ACtool.Tests
             Assert.False(Ui.Field<Timer>(form, "timer_config").Enabled);
         }
 
-        // J26: cloud management opens on a device that has it off, then closes.
+        // Cloud management opens on a device that has it off, then closes.
         [Fact]
         public void Cloud_management_opens_and_closes()
         {
@@ -157,7 +158,7 @@ namespace ACtool.Tests
             Assert.Equal("off", Device("127.0.0.3", "cloud"));
         }
 
-        // J28: Wi-Fi configure of an ungrouped device, behind its web password.
+        // Wi-Fi configure of an ungrouped device, behind its web password.
         [Fact]
         public void WiFi_configure_sets_an_ungrouped_device()
         {
@@ -186,7 +187,7 @@ namespace ACtool.Tests
             Assert.Equal("office 2&3", new IniFiles(MainForm.config_sn).IniReadValue("W312E00003B003", "ssid"));
         }
 
-        // J29: channel and power of the selected devices, once confirmed.
+        // Channel and power of the selected devices, once confirmed.
         [Fact]
         public void WiFi_channel_and_power_are_set()
         {
@@ -210,7 +211,7 @@ namespace ACtool.Tests
             Assert.Equal("11", new IniFiles(MainForm.config_sn).IniReadValue("W312E00001B001", "Channel"));
         }
 
-        // J30: the downloaded image goes to the selected devices that take it.
+        // The downloaded image goes to the selected devices that take it.
         [Fact]
         public void Update_firmware_sends_the_downloaded_image()
         {
@@ -243,7 +244,7 @@ namespace ACtool.Tests
             }
         }
 
-        // J11: an image picked in the Upgrade dialog from another folder is checked against the
+        // An image picked in the Upgrade dialog from another folder is checked against the
         // device model, copied into the tool folder with its .md5 and sent; a name too short to
         // hold model and version is refused.
         [Fact]
@@ -303,7 +304,7 @@ namespace ACtool.Tests
             }
         }
 
-        // J31: the log lands in the tool folder, without SSH noise while the option is checked.
+        // The log lands in the tool folder, without SSH noise while the option is checked.
         [Fact]
         public void Extract_logs_fetches_the_log_without_SSH_noise()
         {
@@ -322,7 +323,7 @@ namespace ACtool.Tests
             }
         }
 
-        // J33 and J34: restart, and reset behind the web password, which may delete saved data.
+        // Restart, and reset behind the web password, which may delete saved data.
         [Fact]
         public void Restart_and_reset_command_the_device()
         {
@@ -343,7 +344,7 @@ namespace ACtool.Tests
             Assert.DoesNotContain("W312E00003B003", new IniFiles(MainForm.sn_list).iniReadAllSections());
         }
 
-        // J42, J43, J44: FT info clean, UI check and start time check.
+        // FT info clean, UI check and start time check.
         [Fact]
         public void Admin_checks_report_into_the_status_column()
         {
@@ -359,7 +360,7 @@ namespace ACtool.Tests
             Assert.Equal("", Device("127.0.0.3", "SN"));
         }
 
-        // J40: FT information rewritten, with an SN edited by double-click in the row of one of
+        // FT information rewritten, with an SN edited by double-click in the row of one of
         // two devices that share an SN.
         [Fact]
         public void Rewriting_FT_information_writes_SN_and_MAC()
@@ -381,7 +382,7 @@ namespace ACtool.Tests
             Assert.Equal(new[] { "W312E00001B001", "88:12:4E:E0:00:01" }, new[] { Device("127.0.0.4", "SN"), Device("127.0.0.4", "MAC") });
         }
 
-        // J46: an SN whose device no longer answers passes and is forgotten; one that answers
+        // An SN whose device no longer answers passes and is forgotten; one that answers
         // fails with the reasons.
         [Fact]
         public void SN_query_passes_a_device_that_is_off()
@@ -402,7 +403,7 @@ namespace ACtool.Tests
             Assert.Equal(3, Ui.Get(() => form.listView_DeviceList.Items.Count));
         }
 
-        // J32: a traffic window per device, fed by its listener; rates and maxima in KB/s.
+        // A traffic window per device, fed by its listener; rates and maxima in KB/s.
         [Fact]
         public void Realtime_traffic_shows_rates_and_maxima()
         {

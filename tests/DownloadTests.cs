@@ -11,7 +11,7 @@ namespace ACtool.Tests
 {
     /// <summary>
     /// The downloads against stubs/updates, served by the test on a loopback port the way the
-    /// vendor's server is reached (J10, J19), and the install step through ACzip (J18).
+    /// vendor's server is reached, and the install step through ACzip.
     /// </summary>
     public class DownloadTests : IDisposable
     {
@@ -85,7 +85,7 @@ namespace ACtool.Tests
             return done;
         }
 
-        // J10: the latest version, then the image and its .md5, whole.
+        // The latest version, then the image and its .md5, whole.
         [Fact]
         public void Firmware_version_and_image_download_whole()
         {
@@ -99,7 +99,8 @@ namespace ACtool.Tests
             Assert.Equal(File.ReadAllBytes(Path.Combine(updates, image)), File.ReadAllBytes(Path.Combine(dir, "fw.img")));
         }
 
-        // J19 and the failures the downloads rest on: missing page, missing file, cut download.
+        // The help file, and the failures the downloads rest on: missing page, missing file,
+        // cut download.
         [Fact]
         public void Help_file_downloads_and_failures_leave_nothing()
         {
@@ -114,7 +115,7 @@ namespace ACtool.Tests
             Assert.Equal(new[] { "help.pdf" }, Array.ConvertAll(Directory.GetFiles(dir), Path.GetFileName));
         }
 
-        // J18: ACzip extracts the tool archive into the folder, replacing files.
+        // ACzip extracts the tool archive into the folder, replacing files.
         [Fact]
         public void ACzip_extracts_the_tool_archive()
         {

@@ -48,8 +48,8 @@ namespace ACtool.Tests
             return Ui.Get(() => form.listView_DeviceList.SelectedIndices.Cast<int>().OrderBy(i => i).ToArray());
         }
 
-        // J3: the box lists this machine's IPv4 addresses, right-click refreshes it, and a typed
-        // address is saved when scanning.
+        // The managing IP box lists this machine's IPv4 addresses, right-click refreshes it,
+        // and a typed address is saved when scanning.
         [Fact]
         public void Managing_IP_box_lists_addresses_and_saves_a_typed_one()
         {
@@ -68,7 +68,7 @@ namespace ACtool.Tests
             Assert.Equal("10.99.0.1", new IniFiles(MainForm.config_file).IniReadValue("setup", "LocalIP"));
         }
 
-        // J6: a timing scan reads at each period's end, scans after its last, counts down, and
+        // A timing scan reads at each period's end, scans after its last, counts down, and
         // can be cancelled.
         [Fact]
         public void Timing_scan_counts_down_reads_then_scans()
@@ -101,7 +101,7 @@ namespace ACtool.Tests
             Assert.False(Field<ToolStripMenuItem>("minutesToolStripMenuItem1").Checked);
         }
 
-        // J8: groups are added, set, renamed and deleted; a group's web password guards it.
+        // Groups are added, set, renamed and deleted; a group's web password guards it.
         [Fact]
         public void Groups_are_added_set_renamed_and_deleted()
         {
@@ -157,7 +157,7 @@ namespace ACtool.Tests
             Assert.Equal(0, Ui.Get(() => form.listBox_group.Items.Count));
         }
 
-        // J12 and J13: export behind the password, then import with its value checks.
+        // Export behind the password, then import with its value checks.
         [Fact]
         public void Export_then_import_checks_and_stores_values()
         {
@@ -201,7 +201,7 @@ namespace ACtool.Tests
             Assert.False(File.Exists(MainForm.group_config) || File.Exists(MainForm.sn_config));
         }
 
-        // J14: the admin view and a new management password.
+        // The admin view and a new management password.
         [Fact]
         public void Admin_password_changes_and_usernameadmin_opens_admin_view()
         {
@@ -221,7 +221,7 @@ namespace ACtool.Tests
             Assert.Equal("newpw", new IniFiles(MainForm.config_file).IniReadValue("admin", "password"));
         }
 
-        // J15: the lock lets go only for the management password.
+        // The lock lets go only for the management password.
         [Fact]
         public void Tool_lock_is_released_only_by_the_password()
         {
@@ -233,7 +233,7 @@ namespace ACtool.Tests
             Assert.Equal(0, Ui.Pending);
         }
 
-        // J16: About opens the dialog of the brand.
+        // About opens the dialog of the brand.
         [Fact]
         public void About_opens_the_brand_dialog()
         {
@@ -253,7 +253,7 @@ namespace ACtool.Tests
             Assert.Equal("Form_IXRONOR IXRONOR Version: V1.0.0 http://www.vendor-two.example", shown);
         }
 
-        // J17: exit asks first; declining keeps the program.
+        // Exit asks first; declining keeps the program.
         [Fact]
         public void Exit_asks_and_declining_keeps_the_program()
         {
@@ -264,7 +264,7 @@ namespace ACtool.Tests
             Assert.True(Ui.Get(() => form.Visible));
         }
 
-        // J24 and J25: the admin page of the device's plain address, and its information.
+        // The admin page of the device's plain address, and its information.
         [Fact]
         public void Admin_page_and_device_information_use_the_selected_row()
         {
@@ -285,7 +285,7 @@ namespace ACtool.Tests
             Assert.Equal("192.168.001.010 W312E00013B013 c-net", shown);
         }
 
-        // J27: the selected online devices move into a group and take its settings.
+        // The selected online devices move into a group and take its settings.
         [Fact]
         public void Group_migration_moves_online_devices_into_a_group()
         {
@@ -317,7 +317,7 @@ namespace ACtool.Tests
             Assert.Equal("gpw", new IniFiles(MainForm.sn_list).IniReadValue("W312E00012B012", "webpassword"));
         }
 
-        // J35 and J36: selection, and what is copied.
+        // Selection, and what is copied.
         [Fact]
         public void Selection_and_copy()
         {
@@ -351,7 +351,7 @@ namespace ACtool.Tests
             Assert.StartsWith("IP address\t", Ui.Get(() => Clipboard.GetText()));
         }
 
-        // J37, J38, J39: remarks, deleting an SN's data, clearing the list.
+        // Remarks, deleting an SN's data, clearing the list.
         [Fact]
         public void Remarks_delete_SN_and_delete_list()
         {
@@ -387,7 +387,7 @@ namespace ACtool.Tests
             Assert.Equal("0", Label("Equipment_total"));
         }
 
-        // J41: Telnet FT gets the selected device's plain address.
+        // Telnet FT gets the selected device's plain address.
         [Fact]
         public void Telnet_FT_gets_the_selected_address()
         {
@@ -405,7 +405,7 @@ namespace ACtool.Tests
             Assert.Equal("192.168.1.10 IP: 192.168.1.10", shown);
         }
 
-        // J45: each option of the admin view does what it says.
+        // Each option of the admin view does what it says.
         [Fact]
         public void Admin_options_take_effect()
         {

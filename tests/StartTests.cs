@@ -18,7 +18,7 @@ namespace ACtool.Tests
             Write(MainForm.config_group, "[Lobby]", "ssid=lobby-net", "[大堂]", "ssid=");
         }
 
-        // J1: the saved devices and groups show, the listeners take reports, and the login
+        // The saved devices and groups show, the listeners take reports, and the login
         // dialog refuses a wrong password before it lets the right one in.
         [Fact]
         public void Start_shows_saved_devices_and_groups_behind_the_login()
@@ -65,7 +65,7 @@ namespace ACtool.Tests
             Assert.Equal("B1711D02", new IniFiles(MainForm.config_file).IniReadValue("setup", "Firmware_version"));
         }
 
-        // J2: Chinese and English switch the captions and are saved.
+        // Chinese and English switch the captions and are saved.
         [Fact]
         public void Language_menu_switches_captions_and_saves_the_choice()
         {
@@ -81,7 +81,7 @@ namespace ACtool.Tests
             Assert.Equal("English", new IniFiles(MainForm.config_file).IniReadValue("setup", "Languages"));
         }
 
-        // J20: counters, run time and managing IP in the status bar.
+        // Counters, run time and managing IP in the status bar.
         [Fact]
         public void Status_bar_counts_devices_and_shows_run_time()
         {
@@ -103,7 +103,7 @@ namespace ACtool.Tests
             Assert.Equal(MainForm.ManagingIP, Label("IP_address"));
         }
 
-        // J21: a click on a header sorts by that column, a second click reverses.
+        // A click on a header sorts by that column, a second click reverses.
         [Fact]
         public void Column_click_sorts_and_a_second_click_reverses()
         {
@@ -154,7 +154,7 @@ namespace ACtool.Tests
         }
 
         [Fact]
-        public void STD_formats_seconds_without_zero_parts()
+        public void STD_formats_seconds_without_leading_zero_parts()
         {
             MainForm form = Ui.Get(() => new MainForm());
             Assert.Equal("0", form.STD(0));

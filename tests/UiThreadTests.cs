@@ -38,7 +38,7 @@ namespace ACtool.Tests
             Assert.True(Ui.WaitFor(() => Label("Status_title") == "Device data read completion"));
         }
 
-        // J9: one bar group per group, plus "No group" and "Total".
+        // Group state: one bar group per group, plus "No group" and "Total".
         [Fact]
         public void Group_state_counts_devices_per_group()
         {
