@@ -69,8 +69,8 @@ namespace ACtool
 
         private void textBox_Content_KeyDown(object sender, KeyEventArgs e)
         {
-            // 13 is the Enter key code. Pressing it takes the same path as Confirm.
-            if (e.KeyValue == 13)
+            // Pressing Enter takes the same path as Confirm.
+            if (e.KeyCode == Keys.Enter)
             {
                 this.return_string = this.textBox_Content.Text;
 

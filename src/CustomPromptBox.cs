@@ -174,8 +174,7 @@ namespace ACtool
 
         private void button_confirm_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 13 is Enter.
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 DialogResult = DialogResult.OK;
                 this.Close();
@@ -188,7 +187,7 @@ namespace ACtool
         }
         private void CustomPromptBox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 DialogResult = DialogResult.OK;
                 this.Close();

@@ -59,7 +59,7 @@ namespace ACtool
                 int portindex = 65000;
                 // Uses the first free port from 65000 to 65534. If none is free, portindex stays
                 // at 65000.
-                for (int i = portindex; i < 65535; i++)
+                for (int i = portindex; i < IPEndPoint.MaxPort; i++)
                 {
                     if (PortInUse(i) == false)
                     {

@@ -752,7 +752,7 @@ namespace ACtool
             if (!File.Exists("ICSharpCode.SharpZipLib.dll")) open_PromptBox("", "The ICSharpCode.SharpZipLib.dll file does not exist, the operation fails!{ICSharpCode.SharpZipLib.dll文件不存在！".Split('{')[Languages_type], "", "", 0);    //ICSharpCode.SharpZipLib.dll文件不存在
             
             int num = 0;
-            for(int intport = 60000 ; intport < 65535 ; intport++)
+            for(int intport = 60000 ; intport < IPEndPoint.MaxPort ; intport++)
             {
                 if (!PortInUse(intport))
                 {

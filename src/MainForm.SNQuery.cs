@@ -12,9 +12,9 @@ namespace ACtool
         private void SN_query_KeyDown(object sender, KeyEventArgs e)
         {
 
-            // Only Enter (key 13) with exactly 14 characters starts a check; any other input stays
-            // in the box untouched.
-            if ((e.KeyValue == 13) && (this.SN_query.Text.Length == 14))
+            // Only Enter with exactly 14 characters starts a check; any other input stays in the
+            // box untouched.
+            if ((e.KeyCode == Keys.Enter) && (this.SN_query.Text.Length == 14))
             {
                 int num = 0;
                 for (int i = 0; i < this.listView_DeviceList.Items.Count; i++)
