@@ -122,26 +122,26 @@ namespace ACtool
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Timeout = 10000;
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-                using (Stream st = response.GetResponseStream())
-                using (Stream so = new FileStream(partfile, FileMode.Create))
+                using (Stream download = response.GetResponseStream())
+                using (Stream file = new FileStream(partfile, FileMode.Create))
                 {
                     long totalBytes = response.ContentLength;
                     long totalDownloadedByte = 0;
                     prog.Maximum = 100;
                     prog.Value = 0;
-                    byte[] by = new byte[8192];
-                    int osize = st.Read(by, 0, by.Length);
-                    while (osize > 0)
+                    byte[] buffer = new byte[8192];
+                    int read = download.Read(buffer, 0, buffer.Length);
+                    while (read > 0)
                     {
-                        totalDownloadedByte += osize;
-                        so.Write(by, 0, osize);
+                        totalDownloadedByte += read;
+                        file.Write(buffer, 0, read);
                         if (totalBytes > 0)
                         {
                             prog.Value = (int)(totalDownloadedByte * 100 / totalBytes);
                             label.Text = prog.Value + "%";
                         }
                         Application.DoEvents();
-                        osize = st.Read(by, 0, by.Length);
+                        read = download.Read(buffer, 0, buffer.Length);
                     }
                     if (totalBytes > 0 && totalDownloadedByte != totalBytes)
                     {

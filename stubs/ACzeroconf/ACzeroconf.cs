@@ -4,7 +4,6 @@
 // stand-in device (ACdevices.ini) that is on and on the managing address's /24 network as
 // IP|host|MAC|model to the tool on 127.0.0.1:<port>.
 using System;
-using ACtool.Stubs;
 
 namespace ACtool.Stubs
 {
