@@ -40,21 +40,21 @@ namespace ACtool.Tests
                 }
                 Control created = null;
                 ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
-            {
-                created = new Control();
-                created.CreateControl();
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += Tick;
-                timer.Start();
-                ready.Set();
-                Application.Run();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            ready.WaitOne();
-            host = created;
+                Thread thread = new Thread(() =>
+                {
+                    created = new Control();
+                    created.CreateControl();
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += Tick;
+                    timer.Start();
+                    ready.Set();
+                    Application.Run();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.WaitOne();
+                host = created;
             }
         }
 
@@ -82,19 +82,19 @@ namespace ACtool.Tests
         {
             while (true)
             {
-                Socket gate = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                Socket portLock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 try
                 {
-                    gate.Bind(new IPEndPoint(IPAddress.Loopback, 59999));
-                    gate.Listen(1);
+                    portLock.Bind(new IPEndPoint(IPAddress.Loopback, 59999));
+                    portLock.Listen(1);
                 }
                 catch (SocketException)
                 {
-                    gate.Close();
+                    portLock.Close();
                     Thread.Sleep(20);
                     continue;
                 }
-                using (gate)
+                using (portLock)
                 {
                     steps();
                     return;
